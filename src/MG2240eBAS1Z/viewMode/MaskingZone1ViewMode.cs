@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Shapes;
 using MG2240eBAS2Z.mode;
-using MG2240eBAS2Z.mode.template;
 
 namespace MG2240eBAS1Z.viewmode
 {

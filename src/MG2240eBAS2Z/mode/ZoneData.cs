@@ -1,0 +1,14 @@
+namespace MG2240eBAS2Z.mode
+{
+    /// <summary>
+    /// One zone's levels; in each byte bit 7 is the mute and bits 0-6 the level.
+    /// </summary>
+    public class ZoneData
+    {
+        public byte mic_volue;
+        public byte aux_volue;
+        public byte masking_value;
+        public byte master_volume;
+        public byte masking_privcy;
+    }
+}
