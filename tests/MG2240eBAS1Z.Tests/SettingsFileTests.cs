@@ -102,5 +102,37 @@ namespace MG2240eBAS1Z.Tests
             Assert.Equal(new byte[] { 135, 136 }, new[] { d.micLine, d.aux });
             File.Delete(file);
         }
+
+        [Fact]
+        public void BandFrequencyAbove255ReadsBack()
+        {
+            string file = Path.GetTempFileName();
+            fill(1);
+            AllData.getInstance().micFrequencyEqs[4].frequency = 260;
+            AllData.getInstance().auxFrequencyEqs[4].frequency = 286;
+            WriteAtlasFile.WriteFile(file, 1);
+            fill(50);
+            ReadAtlasFile.readFile(file);
+
+            Assert.Equal(260, AllData.getInstance().micFrequencyEqs[4].frequency);
+            Assert.Equal(286, AllData.getInstance().auxFrequencyEqs[4].frequency);
+            // the groups read after the band frequencies are read too
+            Assert.Equal(101, AllData.getInstance().hiLowPasssAndByPass[0].hiFrequency);
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void FileWithoutFilterSwitchesKeepsThem()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "[Data]\nHiFrequency=20,21,22,23\nLowFrequency=366,365,364,363\n");
+            fill(1);
+            ReadAtlasFile.readFile(file);
+
+            Assert.Equal(366, AllData.getInstance().hiLowPasssAndByPass[0].lowFrequency);
+            Assert.Equal(111, AllData.getInstance().hiLowPasssAndByPass[0].hiOnOff);
+            Assert.Equal(124, AllData.getInstance().hiLowPasssAndByPass[3].lowOnOff);
+            File.Delete(file);
+        }
     }
 }

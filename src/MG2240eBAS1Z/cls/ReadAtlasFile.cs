@@ -119,7 +119,7 @@ namespace MG2240eBAS1Z.cls
                 String[] frequency = frequency_tmp.Split(',');
                 for (int i = 0; i < frequency.Length; i++)
                 {
-                    AllData.getInstance().micFrequencyEqs[i].frequency = Convert.ToByte(frequency[i]);
+                    AllData.getInstance().micFrequencyEqs[i].frequency = Convert.ToUInt16(frequency[i]);
                 }
             }
             String eq_tmp = "";
@@ -141,7 +141,7 @@ namespace MG2240eBAS1Z.cls
                 String[] aux_frequency = aux_frequency_tmp.Split(',');
                 for (int i = 0; i < aux_frequency.Length; i++)
                 {
-                    AllData.getInstance().auxFrequencyEqs[i].frequency = Convert.ToByte(aux_frequency[i]);
+                    AllData.getInstance().auxFrequencyEqs[i].frequency = Convert.ToUInt16(aux_frequency[i]);
                 }
             }
             // The frequency variable is reused for the "AuxEq" key.
@@ -214,8 +214,7 @@ namespace MG2240eBAS1Z.cls
                     AllData.getInstance().hiLowPasssAndByPass[i].lowFrequency = Convert.ToUInt16(lowPassFrequencys[i]);
                 }
             }
-            // Unlike the keys above, the variable is not reset before this read, so it still holds
-            // the "LowFrequency" text when the read leaves it as it was.
+            hiLowPass = "";
             ReadFileAtlas.getInstance().readDimeData<String>(ref hiLowPass, "HiOnOff", fileName);
             if (hiLowPass != null && !hiLowPass.Equals(""))
             {
@@ -225,7 +224,7 @@ namespace MG2240eBAS1Z.cls
                     AllData.getInstance().hiLowPasssAndByPass[i].hiOnOff = Convert.ToByte(hightPasss[i]);
                 }
             }
-            // Same here: without a reset it still holds the previous key's text.
+            hiLowPass = "";
             ReadFileAtlas.getInstance().readDimeData<String>(ref hiLowPass, "LowOnOff", fileName);
             if (hiLowPass != null && !hiLowPass.Equals(""))
             {

@@ -317,9 +317,7 @@ namespace MG2240eBAS1Z.viewmode
         /// </summary>
         public byte auxZone2Vol
         {
-            // Unlike zone 1, this getter returns the raw byte, so the mute bit is included in the
-            // volume value.
-            get { return AllData.getInstance().zoneDatas[1].aux_volue; }
+            get { return Convert.ToByte((AllData.getInstance().zoneDatas[1].aux_volue) & 0x7f); }
             set
             {
                 AllData.getInstance().zoneDatas[1].aux_volue = value;

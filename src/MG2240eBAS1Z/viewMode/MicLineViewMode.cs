@@ -450,9 +450,7 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                // Zone 2 returns the raw byte with the mute bit included, unlike zone 1, which
-                // masks it off.
-                return AllData.getInstance().zoneDatas[1].mic_volue;
+                return Convert.ToByte(AllData.getInstance().zoneDatas[1].mic_volue & 0X7F);
             }
 
             set

@@ -82,8 +82,7 @@ namespace MG2240eBAS1Z.viewMode
             get
             {
 
-                // Unlike zone 1, this getter returns the raw byte with bit 7 included.
-                return AllData.getInstance().zoneDatas[1].mic_volue;
+                return Convert.ToByte(AllData.getInstance().zoneDatas[1].mic_volue & 0x7f);
             }
         }
 
@@ -169,8 +168,7 @@ namespace MG2240eBAS1Z.viewMode
             }
             get
             {
-                // Zone 2 aux returns the raw byte including the mute bit.
-                return AllData.getInstance().zoneDatas[1].aux_volue;
+                return Convert.ToByte(AllData.getInstance().zoneDatas[1].aux_volue & 0x7f);
             }
         }
 
@@ -258,8 +256,7 @@ namespace MG2240eBAS1Z.viewMode
             get
             {
 
-                // Zone 2 masking returns the raw byte.
-                return AllData.getInstance().zoneDatas[1].masking_value;
+                return Convert.ToByte(AllData.getInstance().zoneDatas[1].masking_value & 0x7f);
             }
         }
 
@@ -344,8 +341,7 @@ namespace MG2240eBAS1Z.viewMode
             }
             get
             {
-                // Zone 2 master returns the raw byte.
-                return AllData.getInstance().zoneDatas[1].master_volume;
+                return Convert.ToByte(AllData.getInstance().zoneDatas[1].master_volume & 0x7f);
             }
         }
 
@@ -385,8 +381,8 @@ namespace MG2240eBAS1Z.viewMode
             }
             get
             {
-                // Privacy getters return the raw byte for both zones, mute bit included.
-                return AllData.getInstance().zoneDatas[0].masking_privcy;
+                // Privacy level without the mute bit, as for the other levels.
+                return Convert.ToByte(AllData.getInstance().zoneDatas[0].masking_privcy & 0x7f);
 
             }
         }
@@ -431,7 +427,7 @@ namespace MG2240eBAS1Z.viewMode
             }
             get
             {
-                return AllData.getInstance().zoneDatas[1].masking_privcy;
+                return Convert.ToByte(AllData.getInstance().zoneDatas[1].masking_privcy & 0x7f);
             }
         }
 
