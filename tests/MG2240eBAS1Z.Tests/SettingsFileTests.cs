@@ -134,5 +134,19 @@ namespace MG2240eBAS1Z.Tests
             Assert.Equal(124, AllData.getInstance().hiLowPasssAndByPass[3].lowOnOff);
             File.Delete(file);
         }
+
+        [Fact]
+        public void FileWithoutSchedulerSwitchesKeepsThem()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "[Data]\nScrDay=5,6\nScrSwitch=\nMicLine=7\n");
+            fill(1);
+            ReadAtlasFile.readFile(file);
+
+            Assert.Equal(6, AllData.getInstance().scrs[1].scrDay);
+            Assert.Equal(20, AllData.getInstance().scrs[1].scrOnOff);
+            Assert.Equal(7, AllData.getInstance().micLine);
+            File.Delete(file);
+        }
     }
 }

@@ -81,8 +81,10 @@ namespace MG2240eBAS1Z.Tests
             mixer.muteMicLineZone1Vol = 0;
             Assert.Equal(0x95, data.zoneDatas[0].mic_volue);
             Assert.Equal(21, mixer.micLineZone1Vol);
+            mixer.micLineZone1Vol = 30;
+            Assert.Equal(0x9E, data.zoneDatas[0].mic_volue);
             mixer.muteMicLineZone1Vol = 1;
-            Assert.Equal(21, data.zoneDatas[0].mic_volue);
+            Assert.Equal(30, data.zoneDatas[0].mic_volue);
 
             // zone 2 stores the mute only through setNotifyChanged
             mixer.masterZone2Vol = 40;

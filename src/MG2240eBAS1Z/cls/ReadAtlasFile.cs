@@ -317,9 +317,8 @@ namespace MG2240eBAS1Z.cls
             }
         }
         /// <summary>
-        /// Both keys are read before the check, but only "ScrDay" is tested. If "ScrSwitch" is
-        /// null, Split throws; if it is empty, Split gives one empty item that Convert.ToByte
-        /// rejects.
+        /// Both keys are read before the check. The switches are read only with the days, and an
+        /// empty or missing "ScrSwitch" leaves them unchanged.
         /// </summary>
         private static void readScrs(String fileName)
         {
@@ -330,15 +329,18 @@ namespace MG2240eBAS1Z.cls
             if (scrDay != null && !scrDay.Equals(""))
             {
                 String[] scrDays = scrDay.Split(',');
-                String[] scrSwitchs = scrSwitch.Split(',');
 
                 for (int i = 0; i < scrDays.Length; i++)
                 {
                     AllData.getInstance().scrs[i].scrDay = Convert.ToByte(scrDays[i]);
                 }
-                for (int i = 0; i < scrSwitchs.Length; i++)
+                if (scrSwitch != null && !scrSwitch.Equals(""))
                 {
-                    AllData.getInstance().scrs[i].scrOnOff = Convert.ToByte(scrSwitchs[i]);
+                    String[] scrSwitchs = scrSwitch.Split(',');
+                    for (int i = 0; i < scrSwitchs.Length; i++)
+                    {
+                        AllData.getInstance().scrs[i].scrOnOff = Convert.ToByte(scrSwitchs[i]);
+                    }
                 }
             }
         }

@@ -280,9 +280,9 @@ namespace MG2240eBAS1Z.viewmode
             get { return Convert.ToByte((AllData.getInstance().zoneDatas[0].aux_volue) & 0x7f); }
             set
             {
-                // The whole byte is replaced, so a slider write clears any mute bit that was set;
-                // both the volume and the mute bindings are notified.
-                AllData.getInstance().zoneDatas[0].aux_volue = value;
+                // The mute bit is kept, so a slider write changes only the volume; both the volume
+                // and the mute bindings are notified.
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].aux_volue & 0x80));
                 setNotifyChanged<byte>("auxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volue, value);
                 setNotifyChanged<byte>("muteAuxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volue, value);
             }
@@ -308,8 +308,7 @@ namespace MG2240eBAS1Z.viewmode
                     temp = Convert.ToByte(AllData.getInstance().zoneDatas[0].aux_volue | 0x80);
                 }
                 AllData.getInstance().zoneDatas[0].aux_volue = temp;
-                // The notification name here is muteAuxVol, not this property's name.
-                setNotifyChanged<byte>("muteAuxVol", ref AllData.getInstance().zoneDatas[0].aux_volue, temp);
+                setNotifyChanged<byte>("muteAuxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volue, temp);
             }
         }
         /// <summary>
@@ -320,7 +319,7 @@ namespace MG2240eBAS1Z.viewmode
             get { return Convert.ToByte((AllData.getInstance().zoneDatas[1].aux_volue) & 0x7f); }
             set
             {
-                AllData.getInstance().zoneDatas[1].aux_volue = value;
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].aux_volue & 0x80));
                 setNotifyChanged<byte>("auxZone2Vol", ref AllData.getInstance().zoneDatas[1].aux_volue, value);
                 setNotifyChanged<byte>("muteAuxZone2Vol", ref AllData.getInstance().zoneDatas[1].aux_volue, value);
             }

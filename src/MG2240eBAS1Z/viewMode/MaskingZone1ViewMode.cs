@@ -113,10 +113,9 @@ namespace MG2240eBAS1Z.viewmode
             }
             set
             {
-                // The whole byte is overwritten, so a level written here also replaces the mute
-                // bit with bit 7 of the new value. Both properties get a notification because both
-                // read this byte.
-                AllData.getInstance().zoneDatas[0].masking_value = value;
+                // The stored mute bit is kept with the new level. Both properties get a
+                // notification because both read this byte.
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].masking_value & 0x80));
                 this.setNotifyChanged<byte>("maskingVol", ref AllData.getInstance().zoneDatas[0].masking_value, value);
                 this.setNotifyChanged<byte>("muteMaskingVol", ref AllData.getInstance().zoneDatas[0].masking_value, value);
             }
@@ -162,7 +161,7 @@ namespace MG2240eBAS1Z.viewmode
             }
             set
             {
-                AllData.getInstance().zoneDatas[0].masking_privcy = value;
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].masking_privcy & 0x80));
                 this.setNotifyChanged<byte>("maskingPrivacy", ref AllData.getInstance().zoneDatas[0].masking_privcy, value);
                 this.setNotifyChanged<byte>("muteMaskingPrivacy", ref AllData.getInstance().zoneDatas[0].masking_privcy, value);
             }
@@ -333,12 +332,23 @@ namespace MG2240eBAS1Z.viewmode
             Console.WriteLine("==========================" + lineList.Count);
             if (lineList != null && lineList.Count > 0)
             {
-                // Only sliders whose Maximum is 48 are handled, and they show the line only when
-                // sitting exactly at 24, half of 48. Sliders with other maximums are left
+                // As on load, a slider whose Maximum is 48 shows the line only at 24, half of 48,
+                // and one whose Maximum is 80 only at 80. Sliders with other maximums are left
                 // unchanged.
                 int len = (int)sld.Maximum;
                 switch (len)
                 {
+                    case 80:
+                        {
+                            if (sld.Value == 80)
+                            {
+                                lineList[0].Visibility = System.Windows.Visibility.Visible;
+                            }
+                            else
+                            {
+                                lineList[0].Visibility = System.Windows.Visibility.Hidden;
+                            }
+                        } break;
                     case 48:
                         {
                             if ((sld.Maximum) * 0.5 == sld.Value)
@@ -385,8 +395,7 @@ namespace MG2240eBAS1Z.viewmode
                 switch (len)
                 {
                     // For sliders with a Maximum of 80, the line is shown only at the top of the
-                    // range, where the value equals 80. A Maximum of 48 uses the midpoint rule
-                    // from sliderChange.
+                    // range, where the value equals 80. A Maximum of 48 uses the midpoint rule.
                     case 80:
                         {
                             if (sld.Value == 80)

@@ -408,9 +408,8 @@ namespace MG2240eBAS1Z.viewmode
 
             set
             {
-                // Writing the volume replaces the whole byte, so the mute bit is cleared unless
-                // the value has bit 7 set.
-                AllData.getInstance().zoneDatas[0].mic_volue = value;
+                // Writing the volume keeps the mute bit that is stored.
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].mic_volue & 0x80));
                 this.setNotifyChanged<byte>("micLineZone1Vol", ref AllData.getInstance().zoneDatas[0].mic_volue, value);
                 // Both bindings are raised because the volume and mute properties read the same
                 // byte.
@@ -439,9 +438,7 @@ namespace MG2240eBAS1Z.viewmode
                     _temp = Convert.ToByte(AllData.getInstance().zoneDatas[0].mic_volue | 0x80);
                 }
                 AllData.getInstance().zoneDatas[0].mic_volue = _temp;
-                // This raises "muteMicLineVol", not this property's own name, so bindings to
-                // muteMicLineZone1Vol are not notified here.
-                this.setNotifyChanged<byte>("muteMicLineVol", ref AllData.getInstance().zoneDatas[0].mic_volue, _temp);
+                this.setNotifyChanged<byte>("muteMicLineZone1Vol", ref AllData.getInstance().zoneDatas[0].mic_volue, _temp);
             }
         }
 
@@ -455,7 +452,7 @@ namespace MG2240eBAS1Z.viewmode
 
             set
             {
-                AllData.getInstance().zoneDatas[1].mic_volue = value;
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].mic_volue & 0x80));
                 this.setNotifyChanged<byte>("micLineZone2Vol", ref AllData.getInstance().zoneDatas[1].mic_volue, value);
                 this.setNotifyChanged<byte>("muteMicLineZone2Vol", ref AllData.getInstance().zoneDatas[1].mic_volue, value);
             }

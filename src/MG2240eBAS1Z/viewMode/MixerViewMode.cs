@@ -21,7 +21,7 @@ namespace MG2240eBAS1Z.viewMode
         {
             set
             {
-                AllData.getInstance().zoneDatas[0].mic_volue = value;
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].mic_volue & 0x80));
                 // Both the level and its mute property are notified because they share one stored
                 // byte.
                 this.setNotifyChanged("micLineZone1Vol", ref AllData.getInstance().zoneDatas[0].mic_volue, value);
@@ -75,7 +75,7 @@ namespace MG2240eBAS1Z.viewMode
         {
             set
             {
-                AllData.getInstance().zoneDatas[1].mic_volue = value;
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].mic_volue & 0x80));
                 this.setNotifyChanged("micLineZone2Vol", ref AllData.getInstance().zoneDatas[1].mic_volue, value);
                 this.setNotifyChanged("muteMicLineZone2Vol", ref AllData.getInstance().zoneDatas[1].mic_volue, value);
             }
@@ -116,7 +116,7 @@ namespace MG2240eBAS1Z.viewMode
         {
             set
             {
-                AllData.getInstance().zoneDatas[0].aux_volue = value;
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].aux_volue & 0x80));
 
                 this.setNotifyChanged("auxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volue, value);
                 this.setNotifyChanged("muteAuxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volue, value);
@@ -161,7 +161,7 @@ namespace MG2240eBAS1Z.viewMode
         {
             set
             {
-                AllData.getInstance().zoneDatas[1].aux_volue = value;
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].aux_volue & 0x80));
                 this.setNotifyChanged("auxZone2Vol", ref AllData.getInstance().zoneDatas[1].aux_volue, value);
 
                 this.setNotifyChanged("muteAuxZone2Vol", ref AllData.getInstance().zoneDatas[1].aux_volue, value);
@@ -203,7 +203,7 @@ namespace MG2240eBAS1Z.viewMode
         {
             set
             {
-                AllData.getInstance().zoneDatas[0].masking_value = value;
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].masking_value & 0x80));
                 this.setNotifyChanged("maskingZone1Vol", ref AllData.getInstance().zoneDatas[0].masking_value, value);
                 this.setNotifyChanged("muteMaskingZone1Vol", ref AllData.getInstance().zoneDatas[0].masking_value, value);
             }
@@ -248,7 +248,7 @@ namespace MG2240eBAS1Z.viewMode
         {
             set
             {
-                AllData.getInstance().zoneDatas[1].masking_value = value;
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].masking_value & 0x80));
                 this.setNotifyChanged("maskingZone2Vol", ref AllData.getInstance().zoneDatas[1].masking_value, value);
 
                 this.setNotifyChanged("muteMaskingZone2Vol", ref AllData.getInstance().zoneDatas[1].masking_value, value);
@@ -289,7 +289,7 @@ namespace MG2240eBAS1Z.viewMode
         {
             set
             {
-                AllData.getInstance().zoneDatas[0].master_volume = value;
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].master_volume & 0x80));
                 this.setNotifyChanged("masterZone1Vol", ref AllData.getInstance().zoneDatas[0].master_volume, value);
                 this.setNotifyChanged("muteMasterZone1Vol", ref AllData.getInstance().zoneDatas[0].master_volume, value);
 
@@ -334,7 +334,7 @@ namespace MG2240eBAS1Z.viewMode
         {
             set
             {
-                AllData.getInstance().zoneDatas[1].master_volume = value;
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].master_volume & 0x80));
                 this.setNotifyChanged("masterZone2Vol", ref AllData.getInstance().zoneDatas[1].master_volume, value);
 
                 this.setNotifyChanged("muteMasterZone2Vol", ref AllData.getInstance().zoneDatas[1].master_volume, value);
@@ -375,7 +375,7 @@ namespace MG2240eBAS1Z.viewMode
         {
             set
             {
-                AllData.getInstance().zoneDatas[0].masking_privcy = value;
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].masking_privcy & 0x80));
                 this.setNotifyChanged("maskingZone1Privacy", ref AllData.getInstance().zoneDatas[0].masking_privcy, value);
                 this.setNotifyChanged("muteMaskingZone1Privacy", ref AllData.getInstance().zoneDatas[0].masking_privcy, value);
             }
@@ -420,7 +420,7 @@ namespace MG2240eBAS1Z.viewMode
         {
             set
             {
-                AllData.getInstance().zoneDatas[1].masking_privcy = value;
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].masking_privcy & 0x80));
                 this.setNotifyChanged("maskingZone2Privacy", ref AllData.getInstance().zoneDatas[1].masking_privcy, value);
 
                 this.setNotifyChanged("muteMaskingZone2Privacy", ref AllData.getInstance().zoneDatas[1].masking_privcy, value);

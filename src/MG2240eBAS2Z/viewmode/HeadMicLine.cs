@@ -13,17 +13,13 @@ namespace MG2240eBAS2Z.viewmode
             get { return AllData.getInstance().fileName; }
         }
 
-        /// <summary>
-        /// Change notification is raised as "micLine", not "micLineSHSEQ", so bindings to this
-        /// property name may not refresh.
-        /// </summary>
         public byte micLineSHSEQ 
         {
             get { return AllData.getInstance().micLine; }
             set
             {
                 AllData.getInstance().micLine = value;
-                setNotifyChanged<byte>("micLine", ref AllData.getInstance().micLine, value);
+                setNotifyChanged<byte>("micLineSHSEQ", ref AllData.getInstance().micLine, value);
             }
         }
     }

@@ -102,9 +102,8 @@ namespace MG2240eBAS2Z.viewmode
             }
             set
             {
-                // The raw value replaces the whole byte and clears the mute bit, so mute must be
-                // applied again afterwards. Both bindings are notified.
-                AllData.getInstance().zoneDatas[1].masking_value = value;
+                // The new level keeps the stored mute bit. Both bindings are notified.
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].masking_value & 0x80));
                 setNotifyChanged<byte>("maskingVol", ref AllData.getInstance().zoneDatas[1].masking_value, value);
                 setNotifyChanged<byte>("muteMaskingVol", ref AllData.getInstance().zoneDatas[1].masking_value, value);
             }
@@ -151,7 +150,7 @@ namespace MG2240eBAS2Z.viewmode
             }
             set
             {
-                AllData.getInstance().zoneDatas[1].masking_privcy = value;
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].masking_privcy & 0x80));
                 setNotifyChanged<byte>("maskingPrivacy", ref AllData.getInstance().zoneDatas[1].masking_privcy, value);
                 setNotifyChanged<byte>("muteMaskingPrivacy", ref AllData.getInstance().zoneDatas[1].masking_privcy, value);
             }
@@ -347,12 +346,24 @@ namespace MG2240eBAS2Z.viewmode
                 int maximum = (Int32)(mSlider.Maximum);
 
 
-                // Only sliders with Maximum 48 get a centre marker, shown at exactly 24.
+                // As on load, a slider with Maximum 48 marks its midpoint, and one with Maximum
+                // 80 marks only its top value.
                 if (maximum == 48)
                 {
                     if (mSlider.Maximum * 0.5 == mSlider.Value)
                     {
 
+                        lineItem[0].Visibility = Visibility.Visible;
+                    }
+                    else
+                    {
+                        lineItem[0].Visibility = Visibility.Hidden;
+                    }
+                }
+                else if (maximum == 80)
+                {
+                    if (mSlider.Value == 80)
+                    {
                         lineItem[0].Visibility = Visibility.Visible;
                     }
                     else
