@@ -1,5 +1,4 @@
 using MG2240eBAS1Z.cls;
-using MG2240eBAS1Z.viewMode;
 using MG2240eBAS1Z.viewmode;
 using MG2240eBAS2Z.mode;
 using MG2240eBAS2Z.viewmode;

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using MG2240eBAS1Z.viewmode;
-using MG2240eBAS1Z.viewMode;
 
 namespace MG2240eBAS1Z.pages
 {

@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using MG2240eBAS1Z.mode;
-using MG2240eBAS1Z.viewMode;
+using MG2240eBAS1Z.viewmode;
 using GeneralUI.cls;
 using MG2240eBAS1Z.cls;
 

@@ -1,4 +1,4 @@
-using MG2240eBAS1Z.viewMode;
+using MG2240eBAS1Z.viewmode;
 using System.Windows;
 
 namespace MG2240eBAS1Z.windows

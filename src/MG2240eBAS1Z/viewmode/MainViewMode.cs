@@ -8,7 +8,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace MG2240eBAS1Z.viewMode
+namespace MG2240eBAS1Z.viewmode
 {
     /// <summary>
     /// View model for the main window; it owns page switching, window buttons and the file menu,

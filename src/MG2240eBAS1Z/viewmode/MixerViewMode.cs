@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Shapes;
 using static GeneralUI.windows.ControlHelper;
 
-namespace MG2240eBAS1Z.viewMode
+namespace MG2240eBAS1Z.viewmode
 {
     /// <summary>
     /// View model for mixer levels; every value lives in AllData.zoneDatas, index 0 for zone 1 and
