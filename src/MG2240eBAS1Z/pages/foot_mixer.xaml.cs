@@ -5,12 +5,12 @@ using MG2240eBAS1Z.cls;
 
 namespace MG2240eBAS1Z.pages
 {
-    public partial class Fott_mixer : Page
+    public partial class Foot_mixer : Page
     {
         /// <summary>
         /// Page with no logic of its own; it only loads its XAML.
         /// </summary>
-        public Fott_mixer()
+        public Foot_mixer()
         {
             InitializeComponent();
         }

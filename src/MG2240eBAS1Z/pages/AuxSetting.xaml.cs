@@ -5,9 +5,9 @@ namespace MG2240eBAS1Z.pages
     /// <summary>
     /// auxsetting.xaml の相互作用ロジック
     /// </summary>
-    public partial class Page1 : Page
+    public partial class AuxSetting : Page
     {
-        public Page1()
+        public AuxSetting()
         {
             InitializeComponent();
             // Each new page gets its own AuxViewMode for its bindings.
