@@ -198,10 +198,10 @@ namespace MG2240eBAS1Z.cls
             ReadFileAtlas.getInstance().readDimeData<String>(ref hiLowPass, "HiFrequency", fileName);
             if (hiLowPass != null && !hiLowPass.Equals(""))
             {
-                String[] hightPassFrequencys = hiLowPass.Split(',');
-                for (int i = 0; i < hightPassFrequencys.Length; i++)
+                String[] highPassFrequencys = hiLowPass.Split(',');
+                for (int i = 0; i < highPassFrequencys.Length; i++)
                 {
-                    AllData.getInstance().hiLowPasssAndByPass[i].hiFrequency = Convert.ToUInt16(hightPassFrequencys[i]);
+                    AllData.getInstance().hiLowPasssAndByPass[i].hiFrequency = Convert.ToUInt16(highPassFrequencys[i]);
                 }
             }
             hiLowPass = "";
@@ -218,10 +218,10 @@ namespace MG2240eBAS1Z.cls
             ReadFileAtlas.getInstance().readDimeData<String>(ref hiLowPass, "HiOnOff", fileName);
             if (hiLowPass != null && !hiLowPass.Equals(""))
             {
-                String[] hightPasss = hiLowPass.Split(',');
-                for (int i = 0; i < hightPasss.Length; i++)
+                String[] highPasss = hiLowPass.Split(',');
+                for (int i = 0; i < highPasss.Length; i++)
                 {
-                    AllData.getInstance().hiLowPasssAndByPass[i].hiOnOff = Convert.ToByte(hightPasss[i]);
+                    AllData.getInstance().hiLowPasssAndByPass[i].hiOnOff = Convert.ToByte(highPasss[i]);
                 }
             }
             hiLowPass = "";

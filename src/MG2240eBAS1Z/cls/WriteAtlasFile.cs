@@ -175,10 +175,10 @@ namespace MG2240eBAS1Z.cls
             StringBuilder limiter = new StringBuilder();
             StringBuilder voxSence = new StringBuilder();
 
-            foreach (Limiter ap in AllData.getInstance().limiterVoxSence)
+            foreach (Limiter limiterData in AllData.getInstance().limiterVoxSence)
             {
-                limiter.Append(ap.limiter + ",");
-                voxSence.Append(ap.voxSence + ",");
+                limiter.Append(limiterData.limiter + ",");
+                voxSence.Append(limiterData.voxSence + ",");
             }
 
             String vox = voxSence.ToString().Substring(0, voxSence.ToString().Length - 1);

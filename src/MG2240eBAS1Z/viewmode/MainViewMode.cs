@@ -39,9 +39,9 @@ namespace MG2240eBAS1Z.viewmode
             {
                 if (this._menuCmd == null)
                 {
-                    this._menuCmd = new GeneralCommand((paramer) =>
+                    this._menuCmd = new GeneralCommand((param) =>
                     {
-                        menuExec(paramer);
+                        menuExec(param);
                     });
                 }
                 return this._menuCmd;
@@ -112,20 +112,20 @@ namespace MG2240eBAS1Z.viewmode
         /// <summary>
         /// 窗体容器按钮对应操作
         /// </summary>
-        private GeneralCommand _radioCmd;
+        private GeneralCommand _maxMainCloseBt;
 
         public GeneralCommand maxMainCloseBt
         {
             get
             {
-                if (this._radioCmd == null)
+                if (this._maxMainCloseBt == null)
                 {
-                    this._radioCmd = new GeneralCommand((paramer) =>
+                    this._maxMainCloseBt = new GeneralCommand((param) =>
                     {
-                        maxMainCloseBtCmd(paramer);
+                        maxMainCloseBtCmd(param);
                     });
                 }
-                return this._radioCmd;
+                return this._maxMainCloseBt;
             }
         }
 
@@ -232,10 +232,10 @@ namespace MG2240eBAS1Z.viewmode
 
                                     ReadAtlasFile.readFile(fileName);
                                     int index = fileName.LastIndexOf("\\");
-                                    String projecName = fileName.Substring(index + 1);
+                                    String projectName = fileName.Substring(index + 1);
                                     // Cutting 6 characters drops ".Z2HDM" from the name, e.g.
                                     // "room.Z2HDM" becomes "room".
-                                    AllData.getInstance().fileName = projecName.Substring(0, projecName.Length - 6);
+                                    AllData.getInstance().fileName = projectName.Substring(0, projectName.Length - 6);
                                     mainWin.pageContent.Refresh();
                                     mainWin.foot.Refresh();
                                     mainWin.head.Refresh();

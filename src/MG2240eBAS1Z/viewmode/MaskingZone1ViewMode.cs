@@ -39,21 +39,21 @@ namespace MG2240eBAS1Z.viewmode
             {
                 // The value is clamped to 16..286 before it is stored. For example, 10 is stored
                 // as 16 and 300 is stored as 286.
-                ushort maskingHpfVal = 16;
+                ushort resultVal = 16;
                 if (value < 16)
                 {
-                    maskingHpfVal = 16;
+                    resultVal = 16;
                 }
                 else if (value > 286)
                 {
-                    maskingHpfVal = 286;
+                    resultVal = 286;
                 }
                 else
                 {
-                    maskingHpfVal = value;
+                    resultVal = value;
                 }
-                AllData.getInstance().hiLowPasssAndByPass[2].hiFrequency = maskingHpfVal;
-                this.setNotifyChanged<ushort>("maskingHpfVal", ref AllData.getInstance().hiLowPasssAndByPass[2].hiFrequency, maskingHpfVal);
+                AllData.getInstance().hiLowPasssAndByPass[2].hiFrequency = resultVal;
+                this.setNotifyChanged<ushort>("maskingHpfVal", ref AllData.getInstance().hiLowPasssAndByPass[2].hiFrequency, resultVal);
             }
         }
 
@@ -243,7 +243,7 @@ namespace MG2240eBAS1Z.viewmode
                 {
                     m_OnLoaded = new GeneralCommand(para =>
                     {
-                        onLoadet(para);
+                        onLoaded(para);
                     });
                 }
                 return m_OnLoaded;
@@ -383,7 +383,7 @@ namespace MG2240eBAS1Z.viewmode
             }
             AllData.getInstance().fileName = fileName;
         }
-        private void onLoadet(object sender)
+        private void onLoaded(object sender)
         {
             // Reads the slider from RoutedEventArgs.Source, so the bound event must pass its args
             // as the command parameter.

@@ -285,24 +285,24 @@ namespace MG2240eBAS1Z.viewmode
 
             set
             {
-                ushort feeback1=0;
+                ushort feedback=0;
                 // Inverse of the getter: slider 0..144 maps to device 36..120, e.g. 109 gives
                 // 109*85/145+36 = 99, so a round trip can lose one step to truncation.
                 if (value<145)
                 {
-                    feeback1 = Convert.ToUInt16(value * 85 / 145 + 36);   
+                    feedback = Convert.ToUInt16(value * 85 / 145 + 36);   
                 }else
                 {
                     // Slider values from 145 up map back by subtracting 24; a value below 24 in
                     // this branch cannot occur because the branch needs at least 145.
-                    feeback1 = Convert.ToUInt16(value - 24);
+                    feedback = Convert.ToUInt16(value - 24);
                    
                 }
-                AllData.getInstance().feedback = feeback1;
+                AllData.getInstance().feedback = feedback;
                 // The slider value is cached as set, so the getter returns it unchanged rather
                 // than converting the stored device value back.
                 m_feedback = value;
-                this.setNotifyChanged<ushort>("feedBackVal", ref AllData.getInstance().feedback, feeback1);
+                this.setNotifyChanged<ushort>("feedBackVal", ref AllData.getInstance().feedback, feedback);
             }
         }
 
@@ -351,8 +351,8 @@ namespace MG2240eBAS1Z.viewmode
             }
         }
 
-        //pantomControl
-        public byte pantomControl
+        //phantomControl
+        public byte phantomControl
         {
             get
             {
@@ -362,7 +362,7 @@ namespace MG2240eBAS1Z.viewmode
             set
             {
                 AllData.getInstance().phantomOnOff = value;
-                this.setNotifyChanged<byte>("pantomControl", ref AllData.getInstance().phantomOnOff, value);
+                this.setNotifyChanged<byte>("phantomControl", ref AllData.getInstance().phantomOnOff, value);
             }
         }
 

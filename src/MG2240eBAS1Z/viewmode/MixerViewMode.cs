@@ -457,20 +457,20 @@ namespace MG2240eBAS1Z.viewmode
         /// <summary>
         /// 绑定按手指抬起的事件
         /// </summary>
-        private GeneralCommand m_sliderChangedCommmand = null;
+        private GeneralCommand m_sliderChangedCommand = null;
 
         public GeneralCommand OnSliderChangedCommand
         {
             get
             {
-                if (this.m_sliderChangedCommmand == null)
+                if (this.m_sliderChangedCommand == null)
                 {
-                    this.m_sliderChangedCommmand = new GeneralCommand((param) =>
+                    this.m_sliderChangedCommand = new GeneralCommand((param) =>
                     {
                         SliderChangeValue(param);
                     });
                 }
-                return this.m_sliderChangedCommmand;
+                return this.m_sliderChangedCommand;
             }
         }
 

@@ -95,12 +95,12 @@ namespace MG2240eBAS1Z.viewmode
                         {
                             return;
                         }
-                        Window windo = Window.GetWindow(c);
-                        if (windo == null)
+                        Window window = Window.GetWindow(c);
+                        if (window == null)
                         {
                             return;
                         }
-                        windo.Close();
+                        window.Close();
                     }));
                 }
                 return this.m_close;

@@ -239,7 +239,7 @@ namespace MG2240eBAS2Z.viewmode
                 {
                     m_OnLoaded = new GeneralCommand((object para) =>
                     {
-                        onLoadet(para);
+                        onLoaded(para);
                     });
                 }
                 return m_OnLoaded;
@@ -374,7 +374,7 @@ namespace MG2240eBAS2Z.viewmode
             }
         }
 
-        private void onLoadet(object sender)
+        private void onLoaded(object sender)
         {
             RoutedEventArgs sendEvent = sender as RoutedEventArgs;
             CustomSlider mSlider = sendEvent.Source as CustomSlider;
@@ -427,7 +427,7 @@ namespace MG2240eBAS2Z.viewmode
         {
             TextBox sendText = para as TextBox;
             // 50 is the value used if parsing falls through.
-            ushort text_float = 50;
+            ushort frequency = 50;
 
             // An empty box is ignored and the value stays as it was.
             if (sendText.Text.Equals("")) return;
@@ -449,11 +449,11 @@ namespace MG2240eBAS2Z.viewmode
                         inputTxt = sendText.Text.Substring(0, sendText.Text.IndexOf("k"));
                     }
 
-                    text_float = (ushort)(Convert.ToDecimal(inputTxt) * 1000);
+                    frequency = (ushort)(Convert.ToDecimal(inputTxt) * 1000);
                 }
                 else
                 {
-                    text_float = ushort.Parse(inputTxt);
+                    frequency = ushort.Parse(inputTxt);
                 }
             }
             catch
@@ -464,7 +464,7 @@ namespace MG2240eBAS2Z.viewmode
             }
 
 
-            change(sendText, text_float);
+            change(sendText, frequency);
         }
 
         private void change(TextBox sendText, ushort changeVal)
