@@ -18,13 +18,13 @@ namespace MG2240eBAS1Z.Tests
             AllData d = AllData.getInstance();
             for (int i = 0; i < 2; i++)
             {
-                d.zoneDatas[i].mic_volue = (byte)(seed + i);
-                d.zoneDatas[i].aux_volue = (byte)(seed + 2 + i);
+                d.zoneDatas[i].mic_volume = (byte)(seed + i);
+                d.zoneDatas[i].aux_volume = (byte)(seed + 2 + i);
                 d.zoneDatas[i].masking_value = (byte)(seed + 4 + i);
                 d.zoneDatas[i].master_volume = (byte)(seed + 6 + i);
-                d.zoneDatas[i].masking_privcy = (byte)(seed + 8 + i);
-                d.limiterVoxSence[i].limiter = (byte)(seed + 10 + i);
-                d.limiterVoxSence[i].voxSence = (byte)(seed + 12 + i);
+                d.zoneDatas[i].masking_privacy = (byte)(seed + 8 + i);
+                d.limiterVoxSense[i].limiter = (byte)(seed + 10 + i);
+                d.limiterVoxSense[i].voxSense = (byte)(seed + 12 + i);
                 d.noise[i].noise = (byte)(seed + 14 + i);
                 d.scrs[i].scrDay = (byte)(seed + 16 + i);
                 d.scrs[i].scrOnOff = (byte)(seed + 18 + i);
@@ -43,10 +43,10 @@ namespace MG2240eBAS1Z.Tests
             }
             for (int i = 0; i < 4; i++)
             {
-                d.hiLowPasssAndByPass[i].hiFrequency = (ushort)(seed + 100 + i);
-                d.hiLowPasssAndByPass[i].lowFrequency = (ushort)(seed + 300 + i);
-                d.hiLowPasssAndByPass[i].hiOnOff = (byte)(seed + 110 + i);
-                d.hiLowPasssAndByPass[i].lowOnOff = (byte)(seed + 120 + i);
+                d.hiLowPassAndByPasses[i].hiFrequency = (ushort)(seed + 100 + i);
+                d.hiLowPassAndByPasses[i].lowFrequency = (ushort)(seed + 300 + i);
+                d.hiLowPassAndByPasses[i].hiOnOff = (byte)(seed + 110 + i);
+                d.hiLowPassAndByPasses[i].lowOnOff = (byte)(seed + 120 + i);
             }
             d.feedback = (ushort)(seed + 400);
             d.feedBackOnOff = (byte)(seed + 130);
@@ -67,13 +67,13 @@ namespace MG2240eBAS1Z.Tests
             ReadAtlasFile.readFile(file);
 
             AllData d = AllData.getInstance();
-            Assert.Equal(new byte[] { 1, 2 }, new[] { d.zoneDatas[0].mic_volue, d.zoneDatas[1].mic_volue });
-            Assert.Equal(new byte[] { 3, 4 }, new[] { d.zoneDatas[0].aux_volue, d.zoneDatas[1].aux_volue });
+            Assert.Equal(new byte[] { 1, 2 }, new[] { d.zoneDatas[0].mic_volume, d.zoneDatas[1].mic_volume });
+            Assert.Equal(new byte[] { 3, 4 }, new[] { d.zoneDatas[0].aux_volume, d.zoneDatas[1].aux_volume });
             Assert.Equal(new byte[] { 5, 6 }, new[] { d.zoneDatas[0].masking_value, d.zoneDatas[1].masking_value });
             Assert.Equal(new byte[] { 7, 8 }, new[] { d.zoneDatas[0].master_volume, d.zoneDatas[1].master_volume });
-            Assert.Equal(new byte[] { 9, 10 }, new[] { d.zoneDatas[0].masking_privcy, d.zoneDatas[1].masking_privcy });
-            Assert.Equal(new byte[] { 11, 12 }, new[] { d.limiterVoxSence[0].limiter, d.limiterVoxSence[1].limiter });
-            Assert.Equal(new byte[] { 13, 14 }, new[] { d.limiterVoxSence[0].voxSence, d.limiterVoxSence[1].voxSence });
+            Assert.Equal(new byte[] { 9, 10 }, new[] { d.zoneDatas[0].masking_privacy, d.zoneDatas[1].masking_privacy });
+            Assert.Equal(new byte[] { 11, 12 }, new[] { d.limiterVoxSense[0].limiter, d.limiterVoxSense[1].limiter });
+            Assert.Equal(new byte[] { 13, 14 }, new[] { d.limiterVoxSense[0].voxSense, d.limiterVoxSense[1].voxSense });
             Assert.Equal(new byte[] { 15, 16 }, new[] { d.noise[0].noise, d.noise[1].noise });
             Assert.Equal(new byte[] { 17, 18 }, new[] { d.scrs[0].scrDay, d.scrs[1].scrDay });
             Assert.Equal(new byte[] { 19, 20 }, new[] { d.scrs[0].scrOnOff, d.scrs[1].scrOnOff });
@@ -91,10 +91,10 @@ namespace MG2240eBAS1Z.Tests
             }
             for (int i = 0; i < 4; i++)
             {
-                Assert.Equal(101 + i, d.hiLowPasssAndByPass[i].hiFrequency);
-                Assert.Equal(301 + i, d.hiLowPasssAndByPass[i].lowFrequency);
-                Assert.Equal(111 + i, d.hiLowPasssAndByPass[i].hiOnOff);
-                Assert.Equal(121 + i, d.hiLowPasssAndByPass[i].lowOnOff);
+                Assert.Equal(101 + i, d.hiLowPassAndByPasses[i].hiFrequency);
+                Assert.Equal(301 + i, d.hiLowPassAndByPasses[i].lowFrequency);
+                Assert.Equal(111 + i, d.hiLowPassAndByPasses[i].hiOnOff);
+                Assert.Equal(121 + i, d.hiLowPassAndByPasses[i].lowOnOff);
             }
             Assert.Equal(401, d.feedback);
             Assert.Equal(131, d.feedBackOnOff);
@@ -117,7 +117,7 @@ namespace MG2240eBAS1Z.Tests
             Assert.Equal(260, AllData.getInstance().micFrequencyEqs[4].frequency);
             Assert.Equal(286, AllData.getInstance().auxFrequencyEqs[4].frequency);
             // the groups read after the band frequencies are read too
-            Assert.Equal(101, AllData.getInstance().hiLowPasssAndByPass[0].hiFrequency);
+            Assert.Equal(101, AllData.getInstance().hiLowPassAndByPasses[0].hiFrequency);
             File.Delete(file);
         }
 
@@ -129,9 +129,9 @@ namespace MG2240eBAS1Z.Tests
             fill(1);
             ReadAtlasFile.readFile(file);
 
-            Assert.Equal(366, AllData.getInstance().hiLowPasssAndByPass[0].lowFrequency);
-            Assert.Equal(111, AllData.getInstance().hiLowPasssAndByPass[0].hiOnOff);
-            Assert.Equal(124, AllData.getInstance().hiLowPasssAndByPass[3].lowOnOff);
+            Assert.Equal(366, AllData.getInstance().hiLowPassAndByPasses[0].lowFrequency);
+            Assert.Equal(111, AllData.getInstance().hiLowPassAndByPasses[0].hiOnOff);
+            Assert.Equal(124, AllData.getInstance().hiLowPassAndByPasses[3].lowOnOff);
             File.Delete(file);
         }
 

@@ -35,7 +35,7 @@ namespace MG2240eBAS1Z.Tests
                 Assert.Equal(30, band.zone1Eq);
                 Assert.Equal(30, band.zone2Eq);
             }
-            foreach (HiLowPassAndByPass filter in data.hiLowPasssAndByPass)
+            foreach (HiLowPassAndByPass filter in data.hiLowPassAndByPasses)
             {
                 Assert.Equal(16, filter.hiFrequency);
                 Assert.Equal(366, filter.lowFrequency);
@@ -78,12 +78,12 @@ namespace MG2240eBAS1Z.Tests
             MixerViewMode mixer = new MixerViewMode();
             mixer.micLineZone1Vol = 21;
             mixer.muteMicLineZone1Vol = 0;
-            Assert.Equal(0x95, data.zoneDatas[0].mic_volue);
+            Assert.Equal(0x95, data.zoneDatas[0].mic_volume);
             Assert.Equal(21, mixer.micLineZone1Vol);
             mixer.micLineZone1Vol = 30;
-            Assert.Equal(0x9E, data.zoneDatas[0].mic_volue);
+            Assert.Equal(0x9E, data.zoneDatas[0].mic_volume);
             mixer.muteMicLineZone1Vol = 1;
-            Assert.Equal(30, data.zoneDatas[0].mic_volue);
+            Assert.Equal(30, data.zoneDatas[0].mic_volume);
 
             // zone 2 stores the mute only through setNotifyChanged
             mixer.masterZone2Vol = 40;
@@ -98,11 +98,11 @@ namespace MG2240eBAS1Z.Tests
         {
             foreach (ZoneData zone in data.zoneDatas)
             {
-                zone.mic_volue = 0x80 | 21;
-                zone.aux_volue = 0x80 | 22;
+                zone.mic_volume = 0x80 | 21;
+                zone.aux_volume = 0x80 | 22;
                 zone.masking_value = 0x80 | 23;
                 zone.master_volume = 0x80 | 24;
-                zone.masking_privcy = 0x80 | 25;
+                zone.masking_privacy = 0x80 | 25;
             }
             MixerViewMode mixer = new MixerViewMode();
 
@@ -118,19 +118,19 @@ namespace MG2240eBAS1Z.Tests
         {
             MicLineViewMode micLine = new MicLineViewMode();
             micLine.micLineHpfVal = 3;
-            Assert.Equal(6, data.hiLowPasssAndByPass[0].hiFrequency);
+            Assert.Equal(6, data.hiLowPassAndByPasses[0].hiFrequency);
             micLine.micLineHpfVal = 300;
-            Assert.Equal(286, data.hiLowPasssAndByPass[0].hiFrequency);
+            Assert.Equal(286, data.hiLowPassAndByPasses[0].hiFrequency);
 
             AuxViewMode aux = new AuxViewMode();
             aux.auxHpfVal = 5;
-            Assert.Equal(6, data.hiLowPasssAndByPass[1].hiFrequency);
+            Assert.Equal(6, data.hiLowPassAndByPasses[1].hiFrequency);
 
             MaskingZone1ViewMode zone1 = new MaskingZone1ViewMode();
             zone1.maskingHpfVal = 10;
-            Assert.Equal(16, data.hiLowPasssAndByPass[2].hiFrequency);
+            Assert.Equal(16, data.hiLowPassAndByPasses[2].hiFrequency);
             new MaskingZone2ViewMode().maskingHpfVal = 287;
-            Assert.Equal(286, data.hiLowPasssAndByPass[3].hiFrequency);
+            Assert.Equal(286, data.hiLowPassAndByPasses[3].hiFrequency);
         }
 
         [Fact]
@@ -160,12 +160,12 @@ namespace MG2240eBAS1Z.Tests
             for (byte step = 0; step < 4; step++)
             {
                 aux.auxSens = step;
-                Assert.Equal(codes[step], data.limiterVoxSence[1].voxSence);
+                Assert.Equal(codes[step], data.limiterVoxSense[1].voxSense);
                 Assert.Equal(step, aux.auxSens);
             }
             aux.auxSens = 4;
-            Assert.Equal(0, data.limiterVoxSence[1].voxSence);
-            data.limiterVoxSence[1].voxSence = 0x20;
+            Assert.Equal(0, data.limiterVoxSense[1].voxSense);
+            data.limiterVoxSense[1].voxSense = 0x20;
             Assert.Equal(0, aux.auxSens);
         }
 
@@ -174,7 +174,7 @@ namespace MG2240eBAS1Z.Tests
         {
             new MaskingZone1ViewMode();
             new MaskingZone2ViewMode();
-            foreach (HiLowPassAndByPass filter in data.hiLowPasssAndByPass)
+            foreach (HiLowPassAndByPass filter in data.hiLowPassAndByPasses)
             {
                 filter.hiFrequency = 100;
                 filter.lowFrequency = 200;
@@ -183,14 +183,14 @@ namespace MG2240eBAS1Z.Tests
             }
             ByPassEqAndResetEqViewMode.m_ResetHiLowPass();
 
-            HiLowPassAndByPass zone2 = data.hiLowPasssAndByPass[3];
+            HiLowPassAndByPass zone2 = data.hiLowPassAndByPasses[3];
             Assert.Equal(new[] { 16, 366, 1, 1 }, new int[] { zone2.hiFrequency, zone2.lowFrequency, zone2.hiOnOff, zone2.lowOnOff });
-            Assert.Equal(100, data.hiLowPasssAndByPass[2].hiFrequency);
+            Assert.Equal(100, data.hiLowPassAndByPasses[2].hiFrequency);
 
             new MaskingZone1ViewMode();
             ByPassEqAndResetEqViewMode.m_ResetHiLowPass();
-            Assert.Equal(16, data.hiLowPasssAndByPass[2].hiFrequency);
-            Assert.Equal(1, data.hiLowPasssAndByPass[2].lowOnOff);
+            Assert.Equal(16, data.hiLowPassAndByPasses[2].hiFrequency);
+            Assert.Equal(1, data.hiLowPassAndByPasses[2].lowOnOff);
         }
 
         [Fact]
@@ -201,7 +201,7 @@ namespace MG2240eBAS1Z.Tests
             footer.auxByPassEq = false;
             footer.maskingPassEq = true;
 
-            Assert.Equal(new byte[] { 1, 0, 1 }, new[] { data.hiLowPasssAndByPass[0].byPassEq, data.hiLowPasssAndByPass[1].byPassEq, data.hiLowPasssAndByPass[2].byPassEq });
+            Assert.Equal(new byte[] { 1, 0, 1 }, new[] { data.hiLowPassAndByPasses[0].byPassEq, data.hiLowPassAndByPasses[1].byPassEq, data.hiLowPassAndByPasses[2].byPassEq });
             footer.micLineByPassEq = false;
             Assert.False(new ByPassEqAndResetEqViewMode().micLineByPassEq);
             Assert.True(new ByPassEqAndResetEqViewMode().maskingPassEq);

@@ -17,7 +17,7 @@ namespace MG2240eBAS1Z.cls
             readMicAuxEq(fileName);
             readMaskingEq(fileName);
             readHiLowPass(fileName);
-            readSenceLimiter(fileName);
+            readSenseLimiter(fileName);
             readFeedBack(fileName);
             readControl(fileName);
             readByPassEqNoise(fileName);
@@ -40,7 +40,7 @@ namespace MG2240eBAS1Z.cls
                 String[] volumes = volume_tmp.Split(',');
                 for (int i = 0; i < volumes.Length; i++)
                 {
-                    AllData.getInstance().zoneDatas[i].mic_volue = Convert.ToByte((volumes[i]));
+                    AllData.getInstance().zoneDatas[i].mic_volume = Convert.ToByte((volumes[i]));
                 }
             }
             //AUX
@@ -51,7 +51,7 @@ namespace MG2240eBAS1Z.cls
                 String[] volumes = volume_tmp.Split(',');
                 for (int i = 0; i < volumes.Length; i++)
                 {
-                    AllData.getInstance().zoneDatas[i].aux_volue = Convert.ToByte(volumes[i]);
+                    AllData.getInstance().zoneDatas[i].aux_volume = Convert.ToByte(volumes[i]);
                 }
             }
             //Masking
@@ -73,7 +73,7 @@ namespace MG2240eBAS1Z.cls
                 String[] volumes = volume_tmp.Split(',');
                 for (int i = 0; i < volumes.Length; i++)
                 {
-                    AllData.getInstance().zoneDatas[i].masking_privcy = Convert.ToByte(volumes[i]);
+                    AllData.getInstance().zoneDatas[i].masking_privacy = Convert.ToByte(volumes[i]);
                 }
             }
             //Master
@@ -101,7 +101,7 @@ namespace MG2240eBAS1Z.cls
                 String[] privacy = masking_privacy.Split(',');
                 for (int i = 0; i < privacy.Length; i++)
                 {
-                    AllData.getInstance().zoneDatas[i].masking_privcy = Convert.ToByte(privacy[i]);
+                    AllData.getInstance().zoneDatas[i].masking_privacy = Convert.ToByte(privacy[i]);
                 }
             }
         }
@@ -201,7 +201,7 @@ namespace MG2240eBAS1Z.cls
                 String[] highPassFrequencys = hiLowPass.Split(',');
                 for (int i = 0; i < highPassFrequencys.Length; i++)
                 {
-                    AllData.getInstance().hiLowPasssAndByPass[i].hiFrequency = Convert.ToUInt16(highPassFrequencys[i]);
+                    AllData.getInstance().hiLowPassAndByPasses[i].hiFrequency = Convert.ToUInt16(highPassFrequencys[i]);
                 }
             }
             hiLowPass = "";
@@ -211,50 +211,50 @@ namespace MG2240eBAS1Z.cls
                 String[] lowPassFrequencys = hiLowPass.Split(',');
                 for (int i = 0; i < lowPassFrequencys.Length; i++)
                 {
-                    AllData.getInstance().hiLowPasssAndByPass[i].lowFrequency = Convert.ToUInt16(lowPassFrequencys[i]);
+                    AllData.getInstance().hiLowPassAndByPasses[i].lowFrequency = Convert.ToUInt16(lowPassFrequencys[i]);
                 }
             }
             hiLowPass = "";
             ReadFileAtlas.getInstance().readDimeData<String>(ref hiLowPass, "HiOnOff", fileName);
             if (hiLowPass != null && !hiLowPass.Equals(""))
             {
-                String[] highPasss = hiLowPass.Split(',');
-                for (int i = 0; i < highPasss.Length; i++)
+                String[] highPassOnOffs = hiLowPass.Split(',');
+                for (int i = 0; i < highPassOnOffs.Length; i++)
                 {
-                    AllData.getInstance().hiLowPasssAndByPass[i].hiOnOff = Convert.ToByte(highPasss[i]);
+                    AllData.getInstance().hiLowPassAndByPasses[i].hiOnOff = Convert.ToByte(highPassOnOffs[i]);
                 }
             }
             hiLowPass = "";
             ReadFileAtlas.getInstance().readDimeData<String>(ref hiLowPass, "LowOnOff", fileName);
             if (hiLowPass != null && !hiLowPass.Equals(""))
             {
-                String[] lowPasss = hiLowPass.Split(',');
-                for (int i = 0; i < lowPasss.Length; i++)
+                String[] lowPassOnOffs = hiLowPass.Split(',');
+                for (int i = 0; i < lowPassOnOffs.Length; i++)
                 {
-                    AllData.getInstance().hiLowPasssAndByPass[i].lowOnOff = Convert.ToByte(lowPasss[i]);
+                    AllData.getInstance().hiLowPassAndByPasses[i].lowOnOff = Convert.ToByte(lowPassOnOffs[i]);
                 }
             }
         }
-        private static void readSenceLimiter(String fileName)
+        private static void readSenseLimiter(String fileName)
         {
-            String senceLimit = "";
-            ReadFileAtlas.getInstance().readDimeData<String>(ref senceLimit, "Limiter", fileName);
-            if (!senceLimit.Equals(""))
+            String senseLimit = "";
+            ReadFileAtlas.getInstance().readDimeData<String>(ref senseLimit, "Limiter", fileName);
+            if (!senseLimit.Equals(""))
             {
-                String[] limiters = senceLimit.Split(',');
+                String[] limiters = senseLimit.Split(',');
                 for (int i = 0; i < limiters.Length; i++)
                 {
-                    AllData.getInstance().limiterVoxSence[i].limiter = Convert.ToByte(limiters[i]);
+                    AllData.getInstance().limiterVoxSense[i].limiter = Convert.ToByte(limiters[i]);
                 }
             }
-            senceLimit = "";
-            ReadFileAtlas.getInstance().readDimeData<String>(ref senceLimit, "VoxSence", fileName);
-            if (!senceLimit.Equals(""))
+            senseLimit = "";
+            ReadFileAtlas.getInstance().readDimeData<String>(ref senseLimit, "VoxSence", fileName);
+            if (!senseLimit.Equals(""))
             {
-                String[] limiters = senceLimit.Split(',');
+                String[] limiters = senseLimit.Split(',');
                 for (int i = 0; i < limiters.Length; i++)
                 {
-                    AllData.getInstance().limiterVoxSence[i].voxSence = Convert.ToByte(limiters[i]);
+                    AllData.getInstance().limiterVoxSense[i].voxSense = Convert.ToByte(limiters[i]);
                 }
             }
         }

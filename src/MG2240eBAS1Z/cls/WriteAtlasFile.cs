@@ -40,17 +40,17 @@ namespace MG2240eBAS1Z.cls
             StringBuilder auxValue = new StringBuilder();
             StringBuilder maskingValue = new StringBuilder();
             StringBuilder masterVal = new StringBuilder();
-            StringBuilder maskingPrivcyVal = new StringBuilder();
+            StringBuilder maskingPrivacyVal = new StringBuilder();
 
             // Values are joined in collection order. A reader has to split on commas and map each
             // index back to its zone.
             foreach (ZoneData zoneData in AllData.getInstance().zoneDatas)
             {
-                micValue.Append(zoneData.mic_volue + ",");
-                auxValue.Append(zoneData.aux_volue + ",");
+                micValue.Append(zoneData.mic_volume + ",");
+                auxValue.Append(zoneData.aux_volume + ",");
                 maskingValue.Append(zoneData.masking_value + ",");
                 masterVal.Append(zoneData.master_volume + ",");
-                maskingPrivcyVal.Append(zoneData.masking_privcy + ",");
+                maskingPrivacyVal.Append(zoneData.masking_privacy + ",");
             }
 
             // Each builder ends with one trailing comma, and this drops it. Zone values 3, 5 and 7
@@ -60,13 +60,13 @@ namespace MG2240eBAS1Z.cls
             String auxVolume = auxValue.ToString().Substring(0, auxValue.ToString().Length - 1);
             String masking_Volume = maskingValue.ToString().Substring(0, maskingValue.ToString().Length - 1);
             String master_Volume = masterVal.ToString().Substring(0, masterVal.ToString().Length - 1);
-            String maskingPrivcy = maskingPrivcyVal.ToString().Substring(0, maskingPrivcyVal.ToString().Length - 1);
+            String maskingPrivacy = maskingPrivacyVal.ToString().Substring(0, maskingPrivacyVal.ToString().Length - 1);
 
             WriteFileAtlas.saveDimeIni<String>("MicLineVolume", "Data", ref micVolume, fileName);
             WriteFileAtlas.saveDimeIni<String>("AuxVolume", "Data", ref auxVolume, fileName);
             WriteFileAtlas.saveDimeIni<String>("MaskingVolume", "Data", ref masking_Volume, fileName);
             WriteFileAtlas.saveDimeIni<String>("MasterVolume", "Data", ref master_Volume, fileName);
-            WriteFileAtlas.saveDimeIni<String>("MaskingPrivacy", "Data", ref maskingPrivcy, fileName);
+            WriteFileAtlas.saveDimeIni<String>("MaskingPrivacy", "Data", ref maskingPrivacy, fileName);
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace MG2240eBAS1Z.cls
             StringBuilder hiOnOffValue = new StringBuilder();
             StringBuilder lowOnOffValue = new StringBuilder();
 
-            foreach (HiLowPassAndByPass hiLowPassAndByPass in AllData.getInstance().hiLowPasssAndByPass)
+            foreach (HiLowPassAndByPass hiLowPassAndByPass in AllData.getInstance().hiLowPassAndByPasses)
             {
                 hiFrequencyValue.Append(hiLowPassAndByPass.hiFrequency + ",");
                 lowFrequencyValue.Append(hiLowPassAndByPass.lowFrequency + ",");
@@ -173,15 +173,15 @@ namespace MG2240eBAS1Z.cls
         private static void writeSensLimiter(String fileName)
         {
             StringBuilder limiter = new StringBuilder();
-            StringBuilder voxSence = new StringBuilder();
+            StringBuilder voxSense = new StringBuilder();
 
-            foreach (Limiter limiterData in AllData.getInstance().limiterVoxSence)
+            foreach (Limiter limiterData in AllData.getInstance().limiterVoxSense)
             {
                 limiter.Append(limiterData.limiter + ",");
-                voxSence.Append(limiterData.voxSence + ",");
+                voxSense.Append(limiterData.voxSense + ",");
             }
 
-            String vox = voxSence.ToString().Substring(0, voxSence.ToString().Length - 1);
+            String vox = voxSense.ToString().Substring(0, voxSense.ToString().Length - 1);
             String limi = limiter.ToString().Substring(0, limiter.ToString().Length - 1);
 
             WriteFileAtlas.saveDimeIni<String>("Limiter", "Data", ref limi, fileName);

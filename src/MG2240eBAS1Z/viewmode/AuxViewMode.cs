@@ -147,7 +147,7 @@ namespace MG2240eBAS1Z.viewmode
         /// </summary>
         public ushort auxHpfVal
         {
-            get { return AllData.getInstance().hiLowPasssAndByPass[1].hiFrequency; }
+            get { return AllData.getInstance().hiLowPassAndByPasses[1].hiFrequency; }
             set
             {
                 // Clamps the high-pass index to 6..0x011E (286), so a text entry or binding
@@ -165,8 +165,8 @@ namespace MG2240eBAS1Z.viewmode
                 {
                     temp = value;
                 }
-                AllData.getInstance().hiLowPasssAndByPass[1].hiFrequency = temp;
-                setNotifyChanged<ushort>("auxHpfVal", ref AllData.getInstance().hiLowPasssAndByPass[1].hiFrequency, temp);
+                AllData.getInstance().hiLowPassAndByPasses[1].hiFrequency = temp;
+                setNotifyChanged<ushort>("auxHpfVal", ref AllData.getInstance().hiLowPassAndByPasses[1].hiFrequency, temp);
             }
         }
         /// <summary>
@@ -176,11 +176,11 @@ namespace MG2240eBAS1Z.viewmode
         {
             // The low-pass index has no clamp here; the 16..366 limits are kept only by the step
             // buttons, and a typed value relies on fqToFQIndex.
-            get { return AllData.getInstance().hiLowPasssAndByPass[1].lowFrequency; }
+            get { return AllData.getInstance().hiLowPassAndByPasses[1].lowFrequency; }
             set
             {
-                AllData.getInstance().hiLowPasssAndByPass[1].lowFrequency = value;
-                setNotifyChanged<ushort>("auxLpfVal", ref AllData.getInstance().hiLowPasssAndByPass[1].lowFrequency, value);
+                AllData.getInstance().hiLowPassAndByPasses[1].lowFrequency = value;
+                setNotifyChanged<ushort>("auxLpfVal", ref AllData.getInstance().hiLowPassAndByPasses[1].lowFrequency, value);
             }
         }
         /// <summary>
@@ -188,11 +188,11 @@ namespace MG2240eBAS1Z.viewmode
         /// </summary>
         public byte auxHpfFlag
         {
-            get { return AllData.getInstance().hiLowPasssAndByPass[1].hiOnOff; }
+            get { return AllData.getInstance().hiLowPassAndByPasses[1].hiOnOff; }
             set
             {
-                AllData.getInstance().hiLowPasssAndByPass[1].hiOnOff = value;
-                setNotifyChanged<byte>("auxHpfFlag", ref AllData.getInstance().hiLowPasssAndByPass[1].hiOnOff, value);
+                AllData.getInstance().hiLowPassAndByPasses[1].hiOnOff = value;
+                setNotifyChanged<byte>("auxHpfFlag", ref AllData.getInstance().hiLowPassAndByPasses[1].hiOnOff, value);
             }
         }
         /// <summary>
@@ -200,11 +200,11 @@ namespace MG2240eBAS1Z.viewmode
         /// </summary>
         public byte auxLpfFlag
         {
-            get { return AllData.getInstance().hiLowPasssAndByPass[1].lowOnOff; }
+            get { return AllData.getInstance().hiLowPassAndByPasses[1].lowOnOff; }
             set
             {
-                AllData.getInstance().hiLowPasssAndByPass[1].lowOnOff = value;
-                setNotifyChanged<byte>("auxLpfFlag", ref AllData.getInstance().hiLowPasssAndByPass[1].lowOnOff, value);
+                AllData.getInstance().hiLowPassAndByPasses[1].lowOnOff = value;
+                setNotifyChanged<byte>("auxLpfFlag", ref AllData.getInstance().hiLowPassAndByPasses[1].lowOnOff, value);
             }
         }
         /// <summary>
@@ -217,7 +217,7 @@ namespace MG2240eBAS1Z.viewmode
                 byte temp = 0x00;
                 // Maps the stored sensitivity code to a 0..3 selector index: 0x00, 0x18, 0x30 and
                 // 0x3C become 0, 1, 2 and 3; any other stored code reads as 0.
-                switch (AllData.getInstance().limiterVoxSence[1].voxSence)
+                switch (AllData.getInstance().limiterVoxSense[1].voxSense)
                 {
                     case 0x00:
                         temp = 0x00;
@@ -254,8 +254,8 @@ namespace MG2240eBAS1Z.viewmode
                         bTemp = 0x3C;
                         break;
                 }
-                AllData.getInstance().limiterVoxSence[1].voxSence = bTemp;
-                setNotifyChanged<byte>("auxSens", ref AllData.getInstance().limiterVoxSence[1].voxSence, bTemp);
+                AllData.getInstance().limiterVoxSense[1].voxSense = bTemp;
+                setNotifyChanged<byte>("auxSens", ref AllData.getInstance().limiterVoxSense[1].voxSense, bTemp);
             }
         }
         /// <summary>
@@ -263,11 +263,11 @@ namespace MG2240eBAS1Z.viewmode
         /// </summary>
         public byte auxLimiter
         {
-            get { return AllData.getInstance().limiterVoxSence[1].limiter; }
+            get { return AllData.getInstance().limiterVoxSense[1].limiter; }
             set
             {
-                AllData.getInstance().limiterVoxSence[1].limiter = value;
-                setNotifyChanged<byte>("auxLimiter", ref AllData.getInstance().limiterVoxSence[1].limiter, value);
+                AllData.getInstance().limiterVoxSense[1].limiter = value;
+                setNotifyChanged<byte>("auxLimiter", ref AllData.getInstance().limiterVoxSense[1].limiter, value);
             }
         }
         /// <summary>
@@ -275,16 +275,16 @@ namespace MG2240eBAS1Z.viewmode
         /// </summary>
         public byte auxZone1Vol
         {
-            // Bit 7 of aux_volue holds the mute state and the low seven bits the volume, so the
+            // Bit 7 of aux_volume holds the mute state and the low seven bits the volume, so the
             // mask returns only the volume, for example 0x95 reads as 21.
-            get { return Convert.ToByte((AllData.getInstance().zoneDatas[0].aux_volue) & 0x7f); }
+            get { return Convert.ToByte((AllData.getInstance().zoneDatas[0].aux_volume) & 0x7f); }
             set
             {
                 // The mute bit is kept, so a slider write changes only the volume; both the volume
                 // and the mute bindings are notified.
-                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].aux_volue & 0x80));
-                setNotifyChanged<byte>("auxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volue, value);
-                setNotifyChanged<byte>("muteAuxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volue, value);
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].aux_volume & 0x80));
+                setNotifyChanged<byte>("auxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volume, value);
+                setNotifyChanged<byte>("muteAuxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volume, value);
             }
         }
         /// <summary>
@@ -293,7 +293,7 @@ namespace MG2240eBAS1Z.viewmode
         public byte muteAuxZone1Vol
         {
             // Returns the raw byte with the mute bit included, not a 0/1 flag.
-            get { return AllData.getInstance().zoneDatas[0].aux_volue; }
+            get { return AllData.getInstance().zoneDatas[0].aux_volume; }
             set
             {
                 byte temp = 0x00;
@@ -301,14 +301,14 @@ namespace MG2240eBAS1Z.viewmode
                 // kept; for example 0x15 with value 0 becomes 0x95.
                 if (value == 1)
                 {
-                    temp = Convert.ToByte(AllData.getInstance().zoneDatas[0].aux_volue & 0x7f);
+                    temp = Convert.ToByte(AllData.getInstance().zoneDatas[0].aux_volume & 0x7f);
                 }
                 else
                 {
-                    temp = Convert.ToByte(AllData.getInstance().zoneDatas[0].aux_volue | 0x80);
+                    temp = Convert.ToByte(AllData.getInstance().zoneDatas[0].aux_volume | 0x80);
                 }
-                AllData.getInstance().zoneDatas[0].aux_volue = temp;
-                setNotifyChanged<byte>("muteAuxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volue, temp);
+                AllData.getInstance().zoneDatas[0].aux_volume = temp;
+                setNotifyChanged<byte>("muteAuxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volume, temp);
             }
         }
         /// <summary>
@@ -316,12 +316,12 @@ namespace MG2240eBAS1Z.viewmode
         /// </summary>
         public byte auxZone2Vol
         {
-            get { return Convert.ToByte((AllData.getInstance().zoneDatas[1].aux_volue) & 0x7f); }
+            get { return Convert.ToByte((AllData.getInstance().zoneDatas[1].aux_volume) & 0x7f); }
             set
             {
-                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].aux_volue & 0x80));
-                setNotifyChanged<byte>("auxZone2Vol", ref AllData.getInstance().zoneDatas[1].aux_volue, value);
-                setNotifyChanged<byte>("muteAuxZone2Vol", ref AllData.getInstance().zoneDatas[1].aux_volue, value);
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].aux_volume & 0x80));
+                setNotifyChanged<byte>("auxZone2Vol", ref AllData.getInstance().zoneDatas[1].aux_volume, value);
+                setNotifyChanged<byte>("muteAuxZone2Vol", ref AllData.getInstance().zoneDatas[1].aux_volume, value);
             }
         }
         /// <summary>
@@ -331,7 +331,7 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                return Convert.ToByte(AllData.getInstance().zoneDatas[1].aux_volue);
+                return Convert.ToByte(AllData.getInstance().zoneDatas[1].aux_volume);
             }
             set
             {
@@ -340,13 +340,13 @@ namespace MG2240eBAS1Z.viewmode
                 // setNotifyChanged, with no direct write before it.
                 if (value == 1)
                 {
-                    temp = Convert.ToByte(AllData.getInstance().zoneDatas[1].aux_volue & 0x7f);
+                    temp = Convert.ToByte(AllData.getInstance().zoneDatas[1].aux_volume & 0x7f);
                 }
                 else
                 {
-                    temp = Convert.ToByte(AllData.getInstance().zoneDatas[1].aux_volue | 0x80);
+                    temp = Convert.ToByte(AllData.getInstance().zoneDatas[1].aux_volume | 0x80);
                 }
-                setNotifyChanged<byte>("muteAuxZone2Vol", ref AllData.getInstance().zoneDatas[1].aux_volue, temp);
+                setNotifyChanged<byte>("muteAuxZone2Vol", ref AllData.getInstance().zoneDatas[1].aux_volume, temp);
             }
         }
 

@@ -9,7 +9,7 @@ using System.Windows.Controls;
 namespace MG2240eBAS1Z.viewmode
 {
     /// <summary>
-    /// View model for EQ bypass and reset. hiLowPasssAndByPass index 0 is mic/line, 1 is aux and 2
+    /// View model for EQ bypass and reset. hiLowPassAndByPasses index 0 is mic/line, 1 is aux and 2
     /// is masking.
     /// </summary>
     public class ByPassEqAndResetEqViewMode : ViewModeBase
@@ -35,16 +35,16 @@ namespace MG2240eBAS1Z.viewmode
             {
                 if (value)
                 {
-                    AllData.getInstance().hiLowPasssAndByPass[0].byPassEq = 1;
+                    AllData.getInstance().hiLowPassAndByPasses[0].byPassEq = 1;
                 }
                 else
                 {
-                    AllData.getInstance().hiLowPasssAndByPass[0].byPassEq = 0;
+                    AllData.getInstance().hiLowPassAndByPasses[0].byPassEq = 0;
                 }           
             }
             get
             {
-                if (AllData.getInstance().hiLowPasssAndByPass[0].byPassEq == 1)
+                if (AllData.getInstance().hiLowPassAndByPasses[0].byPassEq == 1)
                 {
                     return true;
                 }
@@ -64,16 +64,16 @@ namespace MG2240eBAS1Z.viewmode
             {
                 if (value)
                 {
-                    AllData.getInstance().hiLowPasssAndByPass[1].byPassEq = 1;
+                    AllData.getInstance().hiLowPassAndByPasses[1].byPassEq = 1;
                 }
                 else
                 {
-                    AllData.getInstance().hiLowPasssAndByPass[1].byPassEq = 0;
+                    AllData.getInstance().hiLowPassAndByPasses[1].byPassEq = 0;
                 }
             }
             get
             {
-                if (AllData.getInstance().hiLowPasssAndByPass[1].byPassEq == 1)
+                if (AllData.getInstance().hiLowPassAndByPasses[1].byPassEq == 1)
                 {
                     return true;
                 }
@@ -94,16 +94,16 @@ namespace MG2240eBAS1Z.viewmode
             {
                 if (value)
                 {
-                    AllData.getInstance().hiLowPasssAndByPass[2].byPassEq = 1;
+                    AllData.getInstance().hiLowPassAndByPasses[2].byPassEq = 1;
                 }
                 else
                 {
-                    AllData.getInstance().hiLowPasssAndByPass[2].byPassEq = 0;
+                    AllData.getInstance().hiLowPassAndByPasses[2].byPassEq = 0;
                 }
             }
             get
             {
-                if (AllData.getInstance().hiLowPasssAndByPass[2].byPassEq == 1)
+                if (AllData.getInstance().hiLowPassAndByPasses[2].byPassEq == 1)
                 {
                     return true;
                 }

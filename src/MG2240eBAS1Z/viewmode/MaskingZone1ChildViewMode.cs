@@ -343,8 +343,8 @@ namespace MG2240eBAS1Z.viewmode
                 this.maskingEq_19 = 30; 
                 this.maskingEq_20 = 30;
                 //zone 1 HPF , LPF   
-                AllData.getInstance().hiLowPasssAndByPass[2].hiFrequency = 16;
-                AllData.getInstance().hiLowPasssAndByPass[2].lowFrequency = 366;
+                AllData.getInstance().hiLowPassAndByPasses[2].hiFrequency = 16;
+                AllData.getInstance().hiLowPassAndByPasses[2].lowFrequency = 366;
             }
         }
 

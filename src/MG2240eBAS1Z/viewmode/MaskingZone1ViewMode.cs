@@ -13,7 +13,7 @@ namespace MG2240eBAS1Z.viewmode
     /// <summary>
     /// Binds zone 1's filter limits and on/off flags, its masking and privacy levels with their
     /// mute bits, the step buttons, and typed frequencies. Everything is stored in the AllData
-    /// singleton: hiLowPasssAndByPass[2] and zoneDatas[0].
+    /// singleton: hiLowPassAndByPasses[2] and zoneDatas[0].
     /// </summary>
     public class MaskingZone1ViewMode : ViewModeBase
     {
@@ -33,7 +33,7 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                return AllData.getInstance().hiLowPasssAndByPass[2].hiFrequency;
+                return AllData.getInstance().hiLowPassAndByPasses[2].hiFrequency;
             }
             set
             {
@@ -52,8 +52,8 @@ namespace MG2240eBAS1Z.viewmode
                 {
                     resultVal = value;
                 }
-                AllData.getInstance().hiLowPasssAndByPass[2].hiFrequency = resultVal;
-                this.setNotifyChanged<ushort>("maskingHpfVal", ref AllData.getInstance().hiLowPasssAndByPass[2].hiFrequency, resultVal);
+                AllData.getInstance().hiLowPassAndByPasses[2].hiFrequency = resultVal;
+                this.setNotifyChanged<ushort>("maskingHpfVal", ref AllData.getInstance().hiLowPassAndByPasses[2].hiFrequency, resultVal);
             }
         }
 
@@ -64,12 +64,12 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                return AllData.getInstance().hiLowPasssAndByPass[2].lowFrequency;
+                return AllData.getInstance().hiLowPassAndByPasses[2].lowFrequency;
             }
             set
             {
-                AllData.getInstance().hiLowPasssAndByPass[2].lowFrequency = value;
-                this.setNotifyChanged<ushort>("maskingLpfVal", ref AllData.getInstance().hiLowPasssAndByPass[2].lowFrequency, value);
+                AllData.getInstance().hiLowPassAndByPasses[2].lowFrequency = value;
+                this.setNotifyChanged<ushort>("maskingLpfVal", ref AllData.getInstance().hiLowPassAndByPasses[2].lowFrequency, value);
             }
         }
 
@@ -78,12 +78,12 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                return AllData.getInstance().hiLowPasssAndByPass[2].hiOnOff;
+                return AllData.getInstance().hiLowPassAndByPasses[2].hiOnOff;
             }
             set
             {
-                AllData.getInstance().hiLowPasssAndByPass[2].hiOnOff = value;
-                this.setNotifyChanged<byte>("maskingHpfFlag", ref AllData.getInstance().hiLowPasssAndByPass[2].hiOnOff, value);
+                AllData.getInstance().hiLowPassAndByPasses[2].hiOnOff = value;
+                this.setNotifyChanged<byte>("maskingHpfFlag", ref AllData.getInstance().hiLowPassAndByPasses[2].hiOnOff, value);
             }
         }
 
@@ -91,12 +91,12 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                return AllData.getInstance().hiLowPasssAndByPass[2].lowOnOff;
+                return AllData.getInstance().hiLowPassAndByPasses[2].lowOnOff;
             }
             set
             {
-                AllData.getInstance().hiLowPasssAndByPass[2].lowOnOff = value;
-                this.setNotifyChanged<byte>("maskingLpfFlag", ref AllData.getInstance().hiLowPasssAndByPass[2].lowOnOff, value);
+                AllData.getInstance().hiLowPassAndByPasses[2].lowOnOff = value;
+                this.setNotifyChanged<byte>("maskingLpfFlag", ref AllData.getInstance().hiLowPassAndByPasses[2].lowOnOff, value);
             }
         }
 
@@ -151,19 +151,19 @@ namespace MG2240eBAS1Z.viewmode
 
         /// <summary>
         /// Uses the same layout as maskingVol: bit 7 is the mute flag and bits 0..6 are the level,
-        /// stored in masking_privcy.
+        /// stored in masking_privacy.
         /// </summary>
         public byte maskingPrivacy
         {
             get
             {
-                return Convert.ToByte((AllData.getInstance().zoneDatas[0].masking_privcy & 0x7F));
+                return Convert.ToByte((AllData.getInstance().zoneDatas[0].masking_privacy & 0x7F));
             }
             set
             {
-                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].masking_privcy & 0x80));
-                this.setNotifyChanged<byte>("maskingPrivacy", ref AllData.getInstance().zoneDatas[0].masking_privcy, value);
-                this.setNotifyChanged<byte>("muteMaskingPrivacy", ref AllData.getInstance().zoneDatas[0].masking_privcy, value);
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].masking_privacy & 0x80));
+                this.setNotifyChanged<byte>("maskingPrivacy", ref AllData.getInstance().zoneDatas[0].masking_privacy, value);
+                this.setNotifyChanged<byte>("muteMaskingPrivacy", ref AllData.getInstance().zoneDatas[0].masking_privacy, value);
             }
         }
 
@@ -171,7 +171,7 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                return AllData.getInstance().zoneDatas[0].masking_privcy;
+                return AllData.getInstance().zoneDatas[0].masking_privacy;
             }
             set
             {
@@ -180,14 +180,14 @@ namespace MG2240eBAS1Z.viewmode
                 byte val = 0;
                 if (value == 1)
                 {
-                    val = Convert.ToByte((AllData.getInstance().zoneDatas[0].masking_privcy & 0x7F));
+                    val = Convert.ToByte((AllData.getInstance().zoneDatas[0].masking_privacy & 0x7F));
                 }
                 else
                 {
-                    val = Convert.ToByte((AllData.getInstance().zoneDatas[0].masking_privcy | 0x80));
+                    val = Convert.ToByte((AllData.getInstance().zoneDatas[0].masking_privacy | 0x80));
                 }
-                AllData.getInstance().zoneDatas[0].masking_privcy = val;
-                this.setNotifyChanged<byte>("muteMaskingPrivacy", ref AllData.getInstance().zoneDatas[0].masking_privcy, val);
+                AllData.getInstance().zoneDatas[0].masking_privacy = val;
+                this.setNotifyChanged<byte>("muteMaskingPrivacy", ref AllData.getInstance().zoneDatas[0].masking_privacy, val);
             }
         }
         public GeneralCommand addCommand

@@ -183,7 +183,7 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                return AllData.getInstance().hiLowPasssAndByPass[0].hiFrequency;
+                return AllData.getInstance().hiLowPassAndByPasses[0].hiFrequency;
             }
 
             set
@@ -201,8 +201,8 @@ namespace MG2240eBAS1Z.viewmode
                 {
                     temp = value;
                 }
-                AllData.getInstance().hiLowPasssAndByPass[0].hiFrequency = temp;
-                this.setNotifyChanged<ushort>("micLineHpfVal", ref AllData.getInstance().hiLowPasssAndByPass[0].hiFrequency, temp);
+                AllData.getInstance().hiLowPassAndByPasses[0].hiFrequency = temp;
+                this.setNotifyChanged<ushort>("micLineHpfVal", ref AllData.getInstance().hiLowPassAndByPasses[0].hiFrequency, temp);
             }
         }
 
@@ -211,15 +211,15 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                return AllData.getInstance().hiLowPasssAndByPass[0].lowFrequency;
+                return AllData.getInstance().hiLowPassAndByPasses[0].lowFrequency;
             }
 
             set
             {
                 // Unlike the high-pass value, the low-pass value is stored as given; only the
                 // stepper buttons keep it within 16..366.
-                AllData.getInstance().hiLowPasssAndByPass[0].lowFrequency = value;
-                this.setNotifyChanged<ushort>("micLineLpfVal", ref AllData.getInstance().hiLowPasssAndByPass[0].lowFrequency, value);
+                AllData.getInstance().hiLowPassAndByPasses[0].lowFrequency = value;
+                this.setNotifyChanged<ushort>("micLineLpfVal", ref AllData.getInstance().hiLowPassAndByPasses[0].lowFrequency, value);
             }
         }
 
@@ -228,13 +228,13 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                return AllData.getInstance().hiLowPasssAndByPass[0].hiOnOff;
+                return AllData.getInstance().hiLowPassAndByPasses[0].hiOnOff;
             }
 
             set
             {
-                AllData.getInstance().hiLowPasssAndByPass[0].hiOnOff = value;
-                this.setNotifyChanged<byte>("micLineHpfFlag", ref AllData.getInstance().hiLowPasssAndByPass[0].hiOnOff, value);
+                AllData.getInstance().hiLowPassAndByPasses[0].hiOnOff = value;
+                this.setNotifyChanged<byte>("micLineHpfFlag", ref AllData.getInstance().hiLowPassAndByPasses[0].hiOnOff, value);
             }
         }
 
@@ -243,13 +243,13 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                return AllData.getInstance().hiLowPasssAndByPass[0].lowOnOff;
+                return AllData.getInstance().hiLowPassAndByPasses[0].lowOnOff;
             }
 
             set
             {
-                AllData.getInstance().hiLowPasssAndByPass[0].lowOnOff = value;
-                this.setNotifyChanged<byte>("micLineLpfFlag", ref AllData.getInstance().hiLowPasssAndByPass[0].lowOnOff, value);
+                AllData.getInstance().hiLowPassAndByPasses[0].lowOnOff = value;
+                this.setNotifyChanged<byte>("micLineLpfFlag", ref AllData.getInstance().hiLowPassAndByPasses[0].lowOnOff, value);
             }
         }
 
@@ -371,13 +371,13 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                return AllData.getInstance().limiterVoxSence[0].voxSence;
+                return AllData.getInstance().limiterVoxSense[0].voxSense;
             }
 
             set
             {
-                AllData.getInstance().limiterVoxSence[0].voxSence = value;
-                this.setNotifyChanged<byte>("micSens", ref AllData.getInstance().limiterVoxSence[0].voxSence, value);
+                AllData.getInstance().limiterVoxSense[0].voxSense = value;
+                this.setNotifyChanged<byte>("micSens", ref AllData.getInstance().limiterVoxSense[0].voxSense, value);
             }
         }
 
@@ -386,13 +386,13 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                return AllData.getInstance().limiterVoxSence[0].limiter;
+                return AllData.getInstance().limiterVoxSense[0].limiter;
             }
 
             set
             {
-                AllData.getInstance().limiterVoxSence[0].limiter = value;
-                this.setNotifyChanged<byte>("micLimiter", ref AllData.getInstance().limiterVoxSence[0].limiter, value);
+                AllData.getInstance().limiterVoxSense[0].limiter = value;
+                this.setNotifyChanged<byte>("micLimiter", ref AllData.getInstance().limiterVoxSense[0].limiter, value);
             }
         }
 
@@ -401,19 +401,19 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                // Bit 7 of mic_volue is the mute flag; masking with 0x7F gives the volume alone,
+                // Bit 7 of mic_volume is the mute flag; masking with 0x7F gives the volume alone,
                 // e.g. 0x9E reads as 30.
-                return Convert.ToByte(AllData.getInstance().zoneDatas[0].mic_volue & 0X7F);
+                return Convert.ToByte(AllData.getInstance().zoneDatas[0].mic_volume & 0X7F);
             }
 
             set
             {
                 // Writing the volume keeps the mute bit that is stored.
-                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].mic_volue & 0x80));
-                this.setNotifyChanged<byte>("micLineZone1Vol", ref AllData.getInstance().zoneDatas[0].mic_volue, value);
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].mic_volume & 0x80));
+                this.setNotifyChanged<byte>("micLineZone1Vol", ref AllData.getInstance().zoneDatas[0].mic_volume, value);
                 // Both bindings are raised because the volume and mute properties read the same
                 // byte.
-                this.setNotifyChanged<byte>("muteMicLineZone1Vol", ref AllData.getInstance().zoneDatas[0].mic_volue, value);
+                this.setNotifyChanged<byte>("muteMicLineZone1Vol", ref AllData.getInstance().zoneDatas[0].mic_volume, value);
             }
         }
 
@@ -422,7 +422,7 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                return AllData.getInstance().zoneDatas[0].mic_volue;
+                return AllData.getInstance().zoneDatas[0].mic_volume;
             }
 
             set
@@ -432,13 +432,13 @@ namespace MG2240eBAS1Z.viewmode
                 // volume bits untouched.
                 if(value == 1)
                 {
-                    _temp = Convert.ToByte(AllData.getInstance().zoneDatas[0].mic_volue & 0x7F);
+                    _temp = Convert.ToByte(AllData.getInstance().zoneDatas[0].mic_volume & 0x7F);
                 }else
                 {
-                    _temp = Convert.ToByte(AllData.getInstance().zoneDatas[0].mic_volue | 0x80);
+                    _temp = Convert.ToByte(AllData.getInstance().zoneDatas[0].mic_volume | 0x80);
                 }
-                AllData.getInstance().zoneDatas[0].mic_volue = _temp;
-                this.setNotifyChanged<byte>("muteMicLineZone1Vol", ref AllData.getInstance().zoneDatas[0].mic_volue, _temp);
+                AllData.getInstance().zoneDatas[0].mic_volume = _temp;
+                this.setNotifyChanged<byte>("muteMicLineZone1Vol", ref AllData.getInstance().zoneDatas[0].mic_volume, _temp);
             }
         }
 
@@ -447,14 +447,14 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                return Convert.ToByte(AllData.getInstance().zoneDatas[1].mic_volue & 0X7F);
+                return Convert.ToByte(AllData.getInstance().zoneDatas[1].mic_volume & 0X7F);
             }
 
             set
             {
-                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].mic_volue & 0x80));
-                this.setNotifyChanged<byte>("micLineZone2Vol", ref AllData.getInstance().zoneDatas[1].mic_volue, value);
-                this.setNotifyChanged<byte>("muteMicLineZone2Vol", ref AllData.getInstance().zoneDatas[1].mic_volue, value);
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].mic_volume & 0x80));
+                this.setNotifyChanged<byte>("micLineZone2Vol", ref AllData.getInstance().zoneDatas[1].mic_volume, value);
+                this.setNotifyChanged<byte>("muteMicLineZone2Vol", ref AllData.getInstance().zoneDatas[1].mic_volume, value);
             }
         }
 
@@ -463,7 +463,7 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                return AllData.getInstance().zoneDatas[1].mic_volue;
+                return AllData.getInstance().zoneDatas[1].mic_volume;
             }
 
             set
@@ -471,14 +471,14 @@ namespace MG2240eBAS1Z.viewmode
                 byte _temp = 0;
                 if (value == 1)
                 {
-                    _temp = Convert.ToByte(AllData.getInstance().zoneDatas[1].mic_volue & 0x7F);
+                    _temp = Convert.ToByte(AllData.getInstance().zoneDatas[1].mic_volume & 0x7F);
                 }
                 else
                 {
-                    _temp = Convert.ToByte(AllData.getInstance().zoneDatas[1].mic_volue | 0x80);
+                    _temp = Convert.ToByte(AllData.getInstance().zoneDatas[1].mic_volume | 0x80);
                 }
-                AllData.getInstance().zoneDatas[1].mic_volue = _temp;
-                this.setNotifyChanged<byte>("muteMicLineZone2Vol", ref AllData.getInstance().zoneDatas[1].mic_volue, _temp);
+                AllData.getInstance().zoneDatas[1].mic_volume = _temp;
+                this.setNotifyChanged<byte>("muteMicLineZone2Vol", ref AllData.getInstance().zoneDatas[1].mic_volume, _temp);
             }
         }
 

@@ -21,17 +21,17 @@ namespace MG2240eBAS1Z.viewmode
         {
             set
             {
-                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].mic_volue & 0x80));
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].mic_volume & 0x80));
                 // Both the level and its mute property are notified because they share one stored
                 // byte.
-                this.setNotifyChanged("micLineZone1Vol", ref AllData.getInstance().zoneDatas[0].mic_volue, value);
-                this.setNotifyChanged("muteMicLineZone1Vol", ref AllData.getInstance().zoneDatas[0].mic_volue, value);
+                this.setNotifyChanged("micLineZone1Vol", ref AllData.getInstance().zoneDatas[0].mic_volume, value);
+                this.setNotifyChanged("muteMicLineZone1Vol", ref AllData.getInstance().zoneDatas[0].mic_volume, value);
 
             }
             get
             {
                 // Masking with 0x7f hides the mute bit, e.g. stored 0x98 reads as level 24.
-                return Convert.ToByte(AllData.getInstance().zoneDatas[0].mic_volue & 0x7f);
+                return Convert.ToByte(AllData.getInstance().zoneDatas[0].mic_volume & 0x7f);
 
             }
 
@@ -50,21 +50,21 @@ namespace MG2240eBAS1Z.viewmode
                 {
                     // Only bit 7 changes, so the level is kept, e.g. 0x98 becomes 0x18 and 0x18
                     // becomes 0x98.
-                    v = Convert.ToByte(AllData.getInstance().zoneDatas[0].mic_volue & 0x7f);
+                    v = Convert.ToByte(AllData.getInstance().zoneDatas[0].mic_volume & 0x7f);
                 }
                 else
                 {
-                    v = Convert.ToByte(AllData.getInstance().zoneDatas[0].mic_volue | 0x80);
+                    v = Convert.ToByte(AllData.getInstance().zoneDatas[0].mic_volume | 0x80);
                 }
                 // The byte is stored before notifying so the mute and level getters both read the
                 // new value.
-                AllData.getInstance().zoneDatas[0].mic_volue = v;
-                this.setNotifyChanged("muteMicLineZone1Vol", ref AllData.getInstance().zoneDatas[0].mic_volue, v);
+                AllData.getInstance().zoneDatas[0].mic_volume = v;
+                this.setNotifyChanged("muteMicLineZone1Vol", ref AllData.getInstance().zoneDatas[0].mic_volume, v);
 
             }
             get
             {
-                return AllData.getInstance().zoneDatas[0].mic_volue;
+                return AllData.getInstance().zoneDatas[0].mic_volume;
             }
         }
 
@@ -75,14 +75,14 @@ namespace MG2240eBAS1Z.viewmode
         {
             set
             {
-                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].mic_volue & 0x80));
-                this.setNotifyChanged("micLineZone2Vol", ref AllData.getInstance().zoneDatas[1].mic_volue, value);
-                this.setNotifyChanged("muteMicLineZone2Vol", ref AllData.getInstance().zoneDatas[1].mic_volue, value);
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].mic_volume & 0x80));
+                this.setNotifyChanged("micLineZone2Vol", ref AllData.getInstance().zoneDatas[1].mic_volume, value);
+                this.setNotifyChanged("muteMicLineZone2Vol", ref AllData.getInstance().zoneDatas[1].mic_volume, value);
             }
             get
             {
 
-                return Convert.ToByte(AllData.getInstance().zoneDatas[1].mic_volue & 0x7f);
+                return Convert.ToByte(AllData.getInstance().zoneDatas[1].mic_volume & 0x7f);
             }
         }
 
@@ -93,20 +93,20 @@ namespace MG2240eBAS1Z.viewmode
                 byte v = 0;
                 if (value == 1)
                 {
-                    v = Convert.ToByte(AllData.getInstance().zoneDatas[1].mic_volue & 0x7f);
+                    v = Convert.ToByte(AllData.getInstance().zoneDatas[1].mic_volume & 0x7f);
                 }
                 else
                 {
-                    v = Convert.ToByte(AllData.getInstance().zoneDatas[1].mic_volue | 0x80);
+                    v = Convert.ToByte(AllData.getInstance().zoneDatas[1].mic_volume | 0x80);
                 }
                 // Here the byte is written only through setNotifyChanged, not assigned beforehand
                 // as in zone 1.
-                this.setNotifyChanged("muteMicLineZone2Vol", ref AllData.getInstance().zoneDatas[1].mic_volue, v);
+                this.setNotifyChanged("muteMicLineZone2Vol", ref AllData.getInstance().zoneDatas[1].mic_volume, v);
 
             }
             get
             {
-                return AllData.getInstance().zoneDatas[1].mic_volue;
+                return AllData.getInstance().zoneDatas[1].mic_volume;
             }
         }
         /// <summary>
@@ -116,16 +116,16 @@ namespace MG2240eBAS1Z.viewmode
         {
             set
             {
-                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].aux_volue & 0x80));
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].aux_volume & 0x80));
 
-                this.setNotifyChanged("auxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volue, value);
-                this.setNotifyChanged("muteAuxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volue, value);
+                this.setNotifyChanged("auxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volume, value);
+                this.setNotifyChanged("muteAuxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volume, value);
 
             }
             get
             {
                 // Bit 7 is hidden here so the slider sees only the level.
-                return Convert.ToByte(AllData.getInstance().zoneDatas[0].aux_volue & 0x7f);
+                return Convert.ToByte(AllData.getInstance().zoneDatas[0].aux_volume & 0x7f);
             }
         }
 
@@ -136,19 +136,19 @@ namespace MG2240eBAS1Z.viewmode
                 byte v = 0;
                 if (value == 1)
                 {
-                    v = Convert.ToByte(AllData.getInstance().zoneDatas[0].aux_volue & 0x7f);
+                    v = Convert.ToByte(AllData.getInstance().zoneDatas[0].aux_volume & 0x7f);
                 }
                 else
                 {
-                    v = Convert.ToByte(AllData.getInstance().zoneDatas[0].aux_volue | 0x80);
+                    v = Convert.ToByte(AllData.getInstance().zoneDatas[0].aux_volume | 0x80);
                 }
-                AllData.getInstance().zoneDatas[0].aux_volue = v;
-                this.setNotifyChanged("muteAuxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volue, v);
+                AllData.getInstance().zoneDatas[0].aux_volume = v;
+                this.setNotifyChanged("muteAuxZone1Vol", ref AllData.getInstance().zoneDatas[0].aux_volume, v);
 
             }
             get
             {
-                return AllData.getInstance().zoneDatas[0].aux_volue;
+                return AllData.getInstance().zoneDatas[0].aux_volume;
             }
         }
 
@@ -161,14 +161,14 @@ namespace MG2240eBAS1Z.viewmode
         {
             set
             {
-                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].aux_volue & 0x80));
-                this.setNotifyChanged("auxZone2Vol", ref AllData.getInstance().zoneDatas[1].aux_volue, value);
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].aux_volume & 0x80));
+                this.setNotifyChanged("auxZone2Vol", ref AllData.getInstance().zoneDatas[1].aux_volume, value);
 
-                this.setNotifyChanged("muteAuxZone2Vol", ref AllData.getInstance().zoneDatas[1].aux_volue, value);
+                this.setNotifyChanged("muteAuxZone2Vol", ref AllData.getInstance().zoneDatas[1].aux_volume, value);
             }
             get
             {
-                return Convert.ToByte(AllData.getInstance().zoneDatas[1].aux_volue & 0x7f);
+                return Convert.ToByte(AllData.getInstance().zoneDatas[1].aux_volume & 0x7f);
             }
         }
 
@@ -179,18 +179,18 @@ namespace MG2240eBAS1Z.viewmode
                 byte v = 0;
                 if (value == 1)
                 {
-                    v = Convert.ToByte(AllData.getInstance().zoneDatas[1].aux_volue & 0x7f);
+                    v = Convert.ToByte(AllData.getInstance().zoneDatas[1].aux_volume & 0x7f);
                 }
                 else
                 {
-                    v = Convert.ToByte(AllData.getInstance().zoneDatas[1].aux_volue | 0x80);
+                    v = Convert.ToByte(AllData.getInstance().zoneDatas[1].aux_volume | 0x80);
                 }
-                this.setNotifyChanged("muteAuxZone2Vol", ref AllData.getInstance().zoneDatas[1].aux_volue, v);
+                this.setNotifyChanged("muteAuxZone2Vol", ref AllData.getInstance().zoneDatas[1].aux_volume, v);
 
             }
             get
             {
-                return AllData.getInstance().zoneDatas[1].aux_volue;
+                return AllData.getInstance().zoneDatas[1].aux_volume;
             }
         }
 
@@ -375,14 +375,14 @@ namespace MG2240eBAS1Z.viewmode
         {
             set
             {
-                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].masking_privcy & 0x80));
-                this.setNotifyChanged("maskingZone1Privacy", ref AllData.getInstance().zoneDatas[0].masking_privcy, value);
-                this.setNotifyChanged("muteMaskingZone1Privacy", ref AllData.getInstance().zoneDatas[0].masking_privcy, value);
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[0].masking_privacy & 0x80));
+                this.setNotifyChanged("maskingZone1Privacy", ref AllData.getInstance().zoneDatas[0].masking_privacy, value);
+                this.setNotifyChanged("muteMaskingZone1Privacy", ref AllData.getInstance().zoneDatas[0].masking_privacy, value);
             }
             get
             {
                 // Privacy level without the mute bit, as for the other levels.
-                return Convert.ToByte(AllData.getInstance().zoneDatas[0].masking_privcy & 0x7f);
+                return Convert.ToByte(AllData.getInstance().zoneDatas[0].masking_privacy & 0x7f);
 
             }
         }
@@ -397,18 +397,18 @@ namespace MG2240eBAS1Z.viewmode
                 byte v = 0;
                 if (value == 1)
                 {
-                    v = Convert.ToByte(AllData.getInstance().zoneDatas[0].masking_privcy & 0x7f);
+                    v = Convert.ToByte(AllData.getInstance().zoneDatas[0].masking_privacy & 0x7f);
                 }
                 else
                 {
-                    v = Convert.ToByte(AllData.getInstance().zoneDatas[0].masking_privcy | 0x80);
+                    v = Convert.ToByte(AllData.getInstance().zoneDatas[0].masking_privacy | 0x80);
                 }
-                this.setNotifyChanged("muteMaskingZone1Privacy", ref AllData.getInstance().zoneDatas[0].masking_privcy, v);
+                this.setNotifyChanged("muteMaskingZone1Privacy", ref AllData.getInstance().zoneDatas[0].masking_privacy, v);
 
             }
             get
             {
-                return AllData.getInstance().zoneDatas[0].masking_privcy;
+                return AllData.getInstance().zoneDatas[0].masking_privacy;
             }
         }
 
@@ -420,14 +420,14 @@ namespace MG2240eBAS1Z.viewmode
         {
             set
             {
-                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].masking_privcy & 0x80));
-                this.setNotifyChanged("maskingZone2Privacy", ref AllData.getInstance().zoneDatas[1].masking_privcy, value);
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].masking_privacy & 0x80));
+                this.setNotifyChanged("maskingZone2Privacy", ref AllData.getInstance().zoneDatas[1].masking_privacy, value);
 
-                this.setNotifyChanged("muteMaskingZone2Privacy", ref AllData.getInstance().zoneDatas[1].masking_privcy, value);
+                this.setNotifyChanged("muteMaskingZone2Privacy", ref AllData.getInstance().zoneDatas[1].masking_privacy, value);
             }
             get
             {
-                return Convert.ToByte(AllData.getInstance().zoneDatas[1].masking_privcy & 0x7f);
+                return Convert.ToByte(AllData.getInstance().zoneDatas[1].masking_privacy & 0x7f);
             }
         }
 
@@ -438,18 +438,18 @@ namespace MG2240eBAS1Z.viewmode
                 byte v = 0;
                 if (value == 1)
                 {
-                    v = Convert.ToByte(AllData.getInstance().zoneDatas[1].masking_privcy & 0x7f);
+                    v = Convert.ToByte(AllData.getInstance().zoneDatas[1].masking_privacy & 0x7f);
                 }
                 else
                 {
-                    v = Convert.ToByte(AllData.getInstance().zoneDatas[1].masking_privcy | 0x80);
+                    v = Convert.ToByte(AllData.getInstance().zoneDatas[1].masking_privacy | 0x80);
                 }
-                this.setNotifyChanged("muteMaskingZone2Privacy", ref AllData.getInstance().zoneDatas[1].masking_privcy, v);
+                this.setNotifyChanged("muteMaskingZone2Privacy", ref AllData.getInstance().zoneDatas[1].masking_privacy, v);
 
             }
             get
             {
-                return AllData.getInstance().zoneDatas[1].masking_privcy;
+                return AllData.getInstance().zoneDatas[1].masking_privacy;
             }
         }
 

@@ -25,9 +25,9 @@ namespace MG2240eBAS2Z.mode
         public FrequencyEq[] auxFrequencyEqs = { new FrequencyEq(), new FrequencyEq(), new FrequencyEq(), new FrequencyEq(), new FrequencyEq() };
         public MaskingEq[] maskingEqs = new MaskingEq[20];
         //0 mic/line,1 aux,2 masking zone1,3 masking zone2
-        public HiLowPassAndByPass[] hiLowPasssAndByPass = { new HiLowPassAndByPass(), new HiLowPassAndByPass(), new HiLowPassAndByPass(), new HiLowPassAndByPass() };
+        public HiLowPassAndByPass[] hiLowPassAndByPasses = { new HiLowPassAndByPass(), new HiLowPassAndByPass(), new HiLowPassAndByPass(), new HiLowPassAndByPass() };
         //0 mic,1 aux
-        public Limiter[] limiterVoxSence = { new Limiter(), new Limiter() };
+        public Limiter[] limiterVoxSense = { new Limiter(), new Limiter() };
         public Noise[] noise = { new Noise(), new Noise() };
         public Scr[] scrs = { new Scr(), new Scr() };
         public ushort feedback;

@@ -6,6 +6,6 @@ namespace MG2240eBAS2Z.mode
     public class Limiter
     {
         public byte limiter;
-        public byte voxSence;
+        public byte voxSense;
     }
 }

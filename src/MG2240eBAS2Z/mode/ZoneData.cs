@@ -5,10 +5,10 @@ namespace MG2240eBAS2Z.mode
     /// </summary>
     public class ZoneData
     {
-        public byte mic_volue;
-        public byte aux_volue;
+        public byte mic_volume;
+        public byte aux_volume;
         public byte masking_value;
         public byte master_volume;
-        public byte masking_privcy;
+        public byte masking_privacy;
     }
 }

@@ -298,8 +298,8 @@ namespace MG2240eBAS2Z.viewmode
 
                 // Filters reset to the full range, 16 to 366. This writes the store directly, so
                 // no change notification is raised from here.
-                AllData.getInstance().hiLowPasssAndByPass[3].hiFrequency = 16;
-                AllData.getInstance().hiLowPasssAndByPass[3].lowFrequency = 366;
+                AllData.getInstance().hiLowPassAndByPasses[3].hiFrequency = 16;
+                AllData.getInstance().hiLowPassAndByPasses[3].lowFrequency = 366;
 
             }
         }

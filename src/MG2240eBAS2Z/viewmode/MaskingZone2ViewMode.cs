@@ -24,7 +24,7 @@ namespace MG2240eBAS2Z.viewmode
         {
             get
             {
-                return AllData.getInstance().hiLowPasssAndByPass[3].hiFrequency;
+                return AllData.getInstance().hiLowPassAndByPasses[3].hiFrequency;
             }
             set
             {
@@ -41,8 +41,8 @@ namespace MG2240eBAS2Z.viewmode
                 {
                     resultVal = value;
                 }
-                AllData.getInstance().hiLowPasssAndByPass[3].hiFrequency = resultVal;
-                setNotifyChanged<ushort>("maskingHpfVal", ref AllData.getInstance().hiLowPasssAndByPass[3].hiFrequency, resultVal);
+                AllData.getInstance().hiLowPassAndByPasses[3].hiFrequency = resultVal;
+                setNotifyChanged<ushort>("maskingHpfVal", ref AllData.getInstance().hiLowPassAndByPasses[3].hiFrequency, resultVal);
             }
         }
 
@@ -53,12 +53,12 @@ namespace MG2240eBAS2Z.viewmode
         {
             get
             {
-                return AllData.getInstance().hiLowPasssAndByPass[3].lowFrequency;
+                return AllData.getInstance().hiLowPassAndByPasses[3].lowFrequency;
             }
             set
             {
-                AllData.getInstance().hiLowPasssAndByPass[3].lowFrequency = value;
-                setNotifyChanged<ushort>("maskingLpfVal", ref AllData.getInstance().hiLowPasssAndByPass[3].lowFrequency, value);
+                AllData.getInstance().hiLowPassAndByPasses[3].lowFrequency = value;
+                setNotifyChanged<ushort>("maskingLpfVal", ref AllData.getInstance().hiLowPassAndByPasses[3].lowFrequency, value);
             }
         }
 
@@ -66,12 +66,12 @@ namespace MG2240eBAS2Z.viewmode
         {
             get
             {
-                return AllData.getInstance().hiLowPasssAndByPass[3].hiOnOff;
+                return AllData.getInstance().hiLowPassAndByPasses[3].hiOnOff;
             }
             set
             {
-                AllData.getInstance().hiLowPasssAndByPass[3].hiOnOff = value;
-                setNotifyChanged<byte>("maskingHpfFlag", ref AllData.getInstance().hiLowPasssAndByPass[3].hiOnOff, value);
+                AllData.getInstance().hiLowPassAndByPasses[3].hiOnOff = value;
+                setNotifyChanged<byte>("maskingHpfFlag", ref AllData.getInstance().hiLowPassAndByPasses[3].hiOnOff, value);
             }
         }
 
@@ -79,12 +79,12 @@ namespace MG2240eBAS2Z.viewmode
         {
             get
             {
-                return AllData.getInstance().hiLowPasssAndByPass[3].lowOnOff;
+                return AllData.getInstance().hiLowPassAndByPasses[3].lowOnOff;
             }
             set
             {
-                AllData.getInstance().hiLowPasssAndByPass[3].lowOnOff = value;
-                setNotifyChanged<byte>("maskingLpfFlag", ref AllData.getInstance().hiLowPasssAndByPass[3].lowOnOff, value);
+                AllData.getInstance().hiLowPassAndByPasses[3].lowOnOff = value;
+                setNotifyChanged<byte>("maskingLpfFlag", ref AllData.getInstance().hiLowPassAndByPasses[3].lowOnOff, value);
             }
         }
 
@@ -146,13 +146,13 @@ namespace MG2240eBAS2Z.viewmode
         {
             get
             {
-                return Convert.ToByte(AllData.getInstance().zoneDatas[1].masking_privcy & 0x7F);
+                return Convert.ToByte(AllData.getInstance().zoneDatas[1].masking_privacy & 0x7F);
             }
             set
             {
-                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].masking_privcy & 0x80));
-                setNotifyChanged<byte>("maskingPrivacy", ref AllData.getInstance().zoneDatas[1].masking_privcy, value);
-                setNotifyChanged<byte>("muteMaskingPrivacy", ref AllData.getInstance().zoneDatas[1].masking_privcy, value);
+                value = Convert.ToByte(value | (AllData.getInstance().zoneDatas[1].masking_privacy & 0x80));
+                setNotifyChanged<byte>("maskingPrivacy", ref AllData.getInstance().zoneDatas[1].masking_privacy, value);
+                setNotifyChanged<byte>("muteMaskingPrivacy", ref AllData.getInstance().zoneDatas[1].masking_privacy, value);
             }
         }
 
@@ -160,7 +160,7 @@ namespace MG2240eBAS2Z.viewmode
         {
             get
             {
-                return AllData.getInstance().zoneDatas[1].masking_privcy;
+                return AllData.getInstance().zoneDatas[1].masking_privacy;
             }
             set
             {
@@ -169,16 +169,16 @@ namespace MG2240eBAS2Z.viewmode
                 // 1 clears the mute bit; anything else sets it. The privacy level is kept.
                 if (value == 1)
                 {
-                    val = Convert.ToByte(AllData.getInstance().zoneDatas[1].masking_privcy & 0x7F);
+                    val = Convert.ToByte(AllData.getInstance().zoneDatas[1].masking_privacy & 0x7F);
                 }
                 else
                 {
-                    val = Convert.ToByte(AllData.getInstance().zoneDatas[1].masking_privcy | 0x80);
+                    val = Convert.ToByte(AllData.getInstance().zoneDatas[1].masking_privacy | 0x80);
                 }
 
 
-                AllData.getInstance().zoneDatas[1].masking_privcy = val;
-                setNotifyChanged<byte>("muteMaskingPrivacy", ref AllData.getInstance().zoneDatas[1].masking_privcy, val);
+                AllData.getInstance().zoneDatas[1].masking_privacy = val;
+                setNotifyChanged<byte>("muteMaskingPrivacy", ref AllData.getInstance().zoneDatas[1].masking_privacy, val);
             }
         }
 
