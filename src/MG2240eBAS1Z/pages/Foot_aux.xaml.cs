@@ -11,8 +11,7 @@ namespace MG2240eBAS1Z.pages
             InitializeComponent();
             // Each footer page gets its own view model instance; the shared state is the static
             // bypass/reset callback.
-            ByPassEqAndResetEqViewMode viewMode = new ByPassEqAndResetEqViewMode();
-            this.DataContext = viewMode;
+            this.DataContext = new ByPassEqAndResetEqViewMode();
         }
     }
 }

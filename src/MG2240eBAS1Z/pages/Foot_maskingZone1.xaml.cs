@@ -10,8 +10,7 @@ namespace MG2240eBAS1Z.pages
         {
             InitializeComponent();
             // A separate instance per page, as with the other footers.
-            ByPassEqAndResetEqViewMode viewMode = new ByPassEqAndResetEqViewMode();
-            this.DataContext = viewMode;
+            this.DataContext = new ByPassEqAndResetEqViewMode();
         }
     }
 }

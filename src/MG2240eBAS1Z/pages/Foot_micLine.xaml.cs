@@ -11,8 +11,7 @@ namespace MG2240eBAS1Z.pages
             InitializeComponent();
             // The mic/line footer uses the bypass/reset view model, which routes to
             // MicLineViewMode's reset.
-            ByPassEqAndResetEqViewMode viewMode = new ByPassEqAndResetEqViewMode();
-            this.DataContext = viewMode;
+            this.DataContext = new ByPassEqAndResetEqViewMode();
         }
     }
 }

@@ -14,8 +14,7 @@ namespace MG2240eBAS1Z.pages
         {
             InitializeComponent();
 
-            MaskingZone1ViewMode vm = new MaskingZone1ViewMode();
-            DataContext = vm;
+            DataContext = new MaskingZone1ViewMode();
         }
     }
 }

@@ -13,8 +13,7 @@ namespace MG2240eBAS1Z.pages
         {
             InitializeComponent();
 
-            MicLineViewMode vm = new MicLineViewMode();
-            DataContext = vm;              
+            DataContext = new MicLineViewMode();
         }
         /// <summary>
         /// Lets digits, Return and Back through only when no modifier is held, so Shift+digit

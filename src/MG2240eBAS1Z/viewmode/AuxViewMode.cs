@@ -331,7 +331,7 @@ namespace MG2240eBAS1Z.viewmode
         {
             get
             {
-                return Convert.ToByte(AllData.getInstance().zoneDatas[1].aux_volume);
+                return AllData.getInstance().zoneDatas[1].aux_volume;
             }
             set
             {
@@ -369,10 +369,10 @@ namespace MG2240eBAS1Z.viewmode
             {
                 if (this.m_AddCommand == null)
                 {
-                    this.m_AddCommand = new GeneralCommand(new Action<object>((object para) =>
+                    this.m_AddCommand = new GeneralCommand((object para) =>
                     {
                         addFun(para);
-                    }));
+                    });
                 }
 
                 return this.m_AddCommand;
@@ -387,10 +387,10 @@ namespace MG2240eBAS1Z.viewmode
             {
                 if (this.m_SubCommand == null)
                 {
-                    this.m_SubCommand = new GeneralCommand(new Action<object>((object para) =>
+                    this.m_SubCommand = new GeneralCommand((object para) =>
                     {
                         subFun(para);
-                    }));
+                    });
                 }
                 return this.m_SubCommand;
             }
@@ -404,10 +404,10 @@ namespace MG2240eBAS1Z.viewmode
             {
                 if (this.m_OnSliderChangeCommand == null)
                 {
-                    this.m_OnSliderChangeCommand = new GeneralCommand(new Action<object>((object para) =>
+                    this.m_OnSliderChangeCommand = new GeneralCommand((object para) =>
                     {
                         sliderChangeFun(para);
-                    }));
+                    });
                 }
                 return this.m_OnSliderChangeCommand;
             }
@@ -421,10 +421,10 @@ namespace MG2240eBAS1Z.viewmode
             {
                 if (this.m_OnLoaded == null)
                 {
-                    this.m_OnLoaded = new GeneralCommand(new Action<object>((object para) =>
+                    this.m_OnLoaded = new GeneralCommand((object para) =>
                     {
                         onLoaded(para);
-                    }));
+                    });
                 }
                 return this.m_OnLoaded;
             }
@@ -438,10 +438,10 @@ namespace MG2240eBAS1Z.viewmode
             {
                 if (this.m_textBoxEnter == null)
                 {
-                    this.m_textBoxEnter = new GeneralCommand(new Action<object>((object para) =>
+                    this.m_textBoxEnter = new GeneralCommand((object para) =>
                     {
                         onTextBoxEnter(para);
-                    }));
+                    });
                 }
                 return this.m_textBoxEnter;
             }
@@ -678,7 +678,7 @@ namespace MG2240eBAS1Z.viewmode
 
                     // The cast to ushort happens after the multiplication, so any fraction of a
                     // hertz is dropped, for example 1.2345k becomes 1234.
-                    temp = (ushort)(Convert.ToDecimal(str) * (decimal)(1000));
+                    temp = (ushort)(Convert.ToDecimal(str) * 1000);
                 }
                 else
                 {

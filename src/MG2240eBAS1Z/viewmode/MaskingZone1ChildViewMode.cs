@@ -308,7 +308,6 @@ namespace MG2240eBAS1Z.viewmode
         /// recently constructed one reacts.
         /// </summary>
         public MaskingZone1ChildViewMode()
-            : base()
         {
             ByPassEqAndResetEqViewMode.m_BypassEqOrResetEq = new ByPassEqAndResetEqViewMode.BypassEqOrResetEq(byPassEqOrResetEq);
         }

@@ -368,7 +368,7 @@ namespace MG2240eBAS1Z.viewmode
         /// The handler is assigned through the type name, as in MaskingZone1ChildViewMode, so the
         /// most recently constructed instance is the one that receives resetHiLowPass calls.
         /// </summary>
-        public MaskingZone1ViewMode():base()
+        public MaskingZone1ViewMode()
         {
             ByPassEqAndResetEqViewMode.m_ResetHiLowPass = new ByPassEqAndResetEqViewMode.MaskingResetHiLowPass(resetHiLowPass);
         }

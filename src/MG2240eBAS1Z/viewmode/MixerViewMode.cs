@@ -515,14 +515,6 @@ namespace MG2240eBAS1Z.viewmode
                         break;
                 }
             }
-
-            double Minimum = customSlider.Minimum;
-            if (Minimum < 0)
-            {
-                Minimum = Math.Abs(Minimum);
-            }
-
-            double SilderValue = customSlider.Value;
         }
 
 

@@ -88,7 +88,7 @@ namespace MG2240eBAS1Z.viewmode
                     // The command parameter is expected to be a visual inside the window; a null
                     // or non-visual parameter, or one not hosted in a window, makes the close a
                     // silent no-op.
-                    this.m_close = new GeneralCommand(new Action<object>((object para) =>
+                    this.m_close = new GeneralCommand((object para) =>
                     {
                         Visual c = para as Visual;
                         if (c == null)
@@ -101,7 +101,7 @@ namespace MG2240eBAS1Z.viewmode
                             return;
                         }
                         window.Close();
-                    }));
+                    });
                 }
                 return this.m_close;
             }

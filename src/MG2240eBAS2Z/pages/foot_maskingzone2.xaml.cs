@@ -16,8 +16,7 @@ namespace MG2240eBAS2Z.pages
         public Foot_maskingZone2()
         {
             InitializeComponent();
-            ByPassEqAndResetEqViewMode byPassEqAndResetEqViewMode = new ByPassEqAndResetEqViewMode();
-            this.DataContext = byPassEqAndResetEqViewMode;
+            this.DataContext = new ByPassEqAndResetEqViewMode();
         }
     }
 }

@@ -120,7 +120,7 @@ namespace MG2240eBAS2Z.viewmode
             }
             set
             {
-                byte val = new byte();
+                byte val = 0;
 
                 // 1 clears bit 7, treated as unmuted; any other value sets bit 7. The level in
                 // bits 0 to 6 is kept.
@@ -164,7 +164,7 @@ namespace MG2240eBAS2Z.viewmode
             }
             set
             {
-                byte val = new byte();
+                byte val = 0;
 
                 // 1 clears the mute bit; anything else sets it. The privacy level is kept.
                 if (value == 1)
