@@ -199,12 +199,12 @@ namespace MG2240eBAS1Z.Tests
             ByPassEqAndResetEqViewMode footer = new ByPassEqAndResetEqViewMode();
             footer.micLineByPassEq = true;
             footer.auxByPassEq = false;
-            footer.maskingPassEq = true;
+            footer.maskingByPassEq = true;
 
             Assert.Equal(new byte[] { 1, 0, 1 }, new[] { data.hiLowPassAndByPasses[0].byPassEq, data.hiLowPassAndByPasses[1].byPassEq, data.hiLowPassAndByPasses[2].byPassEq });
             footer.micLineByPassEq = false;
             Assert.False(new ByPassEqAndResetEqViewMode().micLineByPassEq);
-            Assert.True(new ByPassEqAndResetEqViewMode().maskingPassEq);
+            Assert.True(new ByPassEqAndResetEqViewMode().maskingByPassEq);
         }
     }
 }

@@ -88,7 +88,7 @@ namespace MG2240eBAS1Z.viewmode
         /// <summary>
         /// Masking通道不旁路Pass设置
         /// <summary>
-        public Boolean maskingPassEq
+        public Boolean maskingByPassEq
         {
             set
             {
